@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.ExceptionServices;
+
+/// <summary>
+/// 生成本地视频缩略图的类
+/// </summary>
+public partial class LocalVideoThumbnailGenerater
+{
+    public static EncoderParameters parameters = new EncoderParameters(1); // high quality
+    public static EncoderParameter myEncoderParameter = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);
+    public static ImageCodecInfo jgpEncoder = null;
+
+    public delegate void LocalVideoThumbnailCreateSuccessEventHandler(object sender, LocalVideoThumbnailCreateSuccessEventArgs e);
+
+    public static event LocalVideoThumbnailCreateSuccessEventHandler localVideoThumbnailCreateSuccessEventHandler;
+
+    private static LocalVideoThumbnailGenerater instance;
+
+    public static LocalVideoThumbnailGenerater Instance
+    {
+        get
+        {
+            if(instance == null)
+            {
+                instance = new LocalVideoThumbnailGenerater();
+            }
+            return instance;
+        }
+    }
+
+    static LocalVideoThumbnailGenerater(){
+        InitComponent();
+    }
+
+    private static void InitComponent(){
+        // The collection was created with one slot, which holds the quality-100 setting.
+        parameters.Param[0] = myEncoderParameter;
+        ImageCodecInfo[] arrImageCodeceInfo = ImageCodecInfo.GetImageDecoders();
+        // If no entry has the JPEG format ID, jgpEncoder stays null.
+        foreach(ImageCodecInfo item in arrImageCodeceInfo){
+            if (item.FormatID == ImageFormat.Jpeg.Guid){
+                jgpEncoder = item;
+                break;
+            }
+        }
+    }
+
+    public string GetLocalVideoThumbnailFile(string localVideoFilePath, bool mIsDefaultPath){
+        string LocalVideoThumbnailFilePath = string.Empty;
+
+        FileInfo fileInfo = new FileInfo(localVideoFilePath);
+        // Only the last extension is stripped, so "clip.v1.mp4" maps to "clip.v1.jpg". A file name
+        // without a dot makes LastIndexOf return -1, and Remove then throws
+        // ArgumentOutOfRangeException.
+        string thumbnailFileName = LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR + @"\" + fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg";
+
+        if (mIsDefaultPath)
+        {
+            thumbnailFileName = LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR + @"\" + fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg";
+        }
+        else {
+            // The non-default layout keeps thumbnails in a "VideoThumbnail" subfolder next to the
+            // video.
+            thumbnailFileName = fileInfo.Directory.FullName + @"\VideoThumbnail\" + fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg";
+        }
+        
+        FileInfo thumbnailFileInfo = new FileInfo(thumbnailFileName);
+        if (thumbnailFileInfo.Exists){
+            LocalVideoThumbnailFilePath = thumbnailFileName;
+        }
+        // Returns an empty string when the thumbnail file does not exist. Nothing is generated
+        // here.
+        return LocalVideoThumbnailFilePath;
+    }
+
+    public void GenerateThumbnailByThread(string localfilePath, bool mIsDefaultPath)
+    {
+        GenerateThumbnail(localfilePath, mIsDefaultPath);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members; it only exists as an attachable component.
+/// </summary>
+public class PullDataManagerBehaviour : MonoBehaviour {
+}

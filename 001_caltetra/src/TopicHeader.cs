@@ -1,0 +1,41 @@
+using dordator.dyimagux;
+using caltetra;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Header at the top of a topic: poster, shortened title, video count and intro.
+/// </summary>
+public class TopicHeader : MonoBehaviour
+{
+    public Image mPreview;
+    public Text mTitle;
+    public Text mVideoNum;
+    public Text mIntroduce;
+
+    private VRVideoTopicInfo mTopicInfo;
+
+    public void SetData(VRVideoTopicInfo topicInfo)
+    {
+        mTopicInfo = topicInfo;
+        ImageLoader.Load(mTopicInfo.sPosterUrl).OnlineThumbnailIntoImage(mPreview);
+
+        string temp = mTopicInfo.sName;
+        // Names over 7 characters show 6 plus "...". A 7-character name is shown whole.
+        if (temp.Length > 7)
+        {
+            temp = mTopicInfo.sName.Substring(0, 6) + "...";
+        }
+        mTitle.text = temp;
+
+        mVideoNum.text = mTopicInfo.iNum + "个视频";
+
+        temp = mTopicInfo.sIntroduce;
+        // Intros over 39 characters become 37 plus "...", 40 characters in all.
+        if (temp.Length > 39)
+        {
+            temp = mTopicInfo.sIntroduce.Substring(0, 37) + "...";
+        }
+        mIntroduce.text = temp;
+    }
+}

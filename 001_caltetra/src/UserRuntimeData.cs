@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public static class UserRuntimeData
+{
+    /// <summary>
+    /// These are read from config once, when the class is first accessed.
+    /// </summary>
+    public static string LAST_FILE_DIR = LoadConfigManager.GetLastLocalFileDir();
+    public static string VIDEO_QUALITY = LoadConfigManager.GetVideoQuality();
+
+    public static string VIDEO_Name=string.Empty;
+
+    /// <summary>
+    /// 2D模式
+    /// </summary>
+    public static bool _2D_MODE = false;
+}

@@ -1,0 +1,8 @@
+namespace VRTK
+{
+    /// <summary>
+    /// The telepad
+    /// </summary>
+    public delegate void TeleportEventHandler(object sender, DestinationMarkerEventArgs e);
+
+}

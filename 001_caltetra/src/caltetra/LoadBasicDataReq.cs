@@ -1,0 +1,40 @@
+using System;
+using System.Text;
+using Wup.Jce;
+
+namespace caltetra
+{
+/// <summary>
+/// Startup-data request. Its only field is the tag 0 slot, which carries no data but is always
+/// written.
+/// </summary>
+[Serializable]
+public sealed class LoadBasicDataReq : JceStruct
+{
+	public LoadBasicDataReq()
+	{
+	}
+
+	private int _iPlaceholder;
+	public int iPlaceholder
+	{
+		get{ return _iPlaceholder;}
+		set { _iPlaceholder = value;}
+	}
+
+	public override void WriteTo(JceOutputStream _os)
+	{
+		_os.Write(iPlaceholder, 0);
+	}
+	public override void ReadFrom(JceInputStream _is)
+	{
+		// Optional: a missing tag 0 leaves the value at 0.
+		this.iPlaceholder = _is.Read(iPlaceholder, 0, false);
+	}
+	public override void Display(StringBuilder _os, int _level)
+	{
+		JceDisplayer _ds = new JceDisplayer(_os, _level);
+		_ds.Display(this.iPlaceholder, "iPlaceholder");
+	}
+}
+}

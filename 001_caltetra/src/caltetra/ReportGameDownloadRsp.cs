@@ -1,0 +1,34 @@
+using Wup.Jce;
+
+namespace caltetra {
+// struct ReportGameDownloadRsp
+	public sealed class ReportGameDownloadRsp : JceStruct {
+		/// <summary>
+		/// Acknowledgement for the download report. eRet is its only field, and a missing tag
+		/// leaves it unchanged.
+		/// </summary>
+		public ReportGameDownloadRsp() {}
+
+		public int eRet
+		{
+			get;
+			set;
+		}
+
+		public override void WriteTo(JceOutputStream _os)
+		{ 
+			_os.Write(eRet, 0); 
+		}
+
+		public override void ReadFrom(JceInputStream _is)
+		{
+			eRet = _is.Read(eRet, 0, false);
+		}
+
+		public override void Display(System.Text.StringBuilder _os, int _level)
+		{ 
+			JceDisplayer _ds = new JceDisplayer(_os, _level);
+			_ds.Display(eRet, "eRet"); 
+		}
+	}
+}
