@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using cn.vr.api;
-using cn.vr.api.protocol;
-using Constants;
 using Wup.Jce;
 using caltetra;
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using cn.vr.api;
-using cn.vr.api.protocol;
 using caltetra;
-using Constants;
 using System;
 using Wup.Jce;
 

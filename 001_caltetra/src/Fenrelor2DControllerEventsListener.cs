@@ -1,6 +1,5 @@
 using UnityEngine;
 using VRTK;
-using xTrace;
 
 using FENRELOR;
 /// <summary>

@@ -1,12 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using Com.Quatedex.VRMovie;
-using Com.Quatedex.Player;
 using VRTK;
 using System.IO;
 using DG.Tweening;
-using Com.Quatedex.Videocloud;
 
 /// <summary>
 /// One tile in the local file browser, shown as a disk, a folder or a video file depending on the

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using VRTK;
 using DG.Tweening;
-using Com.Quatedex.Videocloud;
 
 /// <summary>
 /// Browses drives, then folders, in pages of two grid rows, scrolled with the touchpad or with the

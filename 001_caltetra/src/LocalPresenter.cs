@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using cn.vr.api;
-using cn.vr.api.protocol;
 
 using System;
-using Constants;
-using Util;
-using Services;
 
 
 /// <summary>

@@ -1,11 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.IO;
-using Com.Quatedex.VRMovie;
-using Com.Quatedex.Player;
 using VRTK;
 using DG.Tweening;
-using Com.Quatedex.Videocloud;
 
 
 /// <summary>

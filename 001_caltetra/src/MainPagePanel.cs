@@ -1,10 +1,6 @@
 using UnityEngine;
-using android.content;
-using Com.Quatedex.VRMovie;
-using Com.Quatedex.Player;
 using VRTK;
 using DG.Tweening;
-using Com.Quatedex.Videocloud;
 
 //最主要的主页面类
 public class MainPagePanel : UIPanel

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using cn.vr.api;
 using caltetra;
-using Constants;
 using Wup.Jce;
 
 

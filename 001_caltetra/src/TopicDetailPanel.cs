@@ -1,7 +1,5 @@
 using System;
 using DG.Tweening;
-using dordator.dyimagux;
-using dordator.tracking.wrapper;
 using caltetra;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using dordator.dyimagux;
 using caltetra;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,9 +1,7 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using dordator.dyimagux;
 using System;
-using dordator.tracking.wrapper;
 
 /// <summary>
 /// One topic tile. It lifts and shows a frame on hover, opens the topic on click and reports

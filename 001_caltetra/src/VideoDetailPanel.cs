@@ -1,9 +1,7 @@
 using UnityEngine;
 using caltetra;
 using UnityEngine.UI;
-using dordator.dyimagux;
 using DG.Tweening;
-using dordator.tracking.wrapper;
 
 /// <summary>
 /// Video detail screen: preview, texts and counts, and a play button that starts playback only on
