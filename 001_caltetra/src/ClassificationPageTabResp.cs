@@ -4,14 +4,13 @@ using System.Linq;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows the page whose index matches the selected tab and hides the previous one; pages is static,
-/// so every instance shares it.
+/// Shows the page whose index matches the selected tab and hides the previous one.
 /// </summary>
 public class ClassificationPageTabResp : MonoBehaviour , ITabSelectListener {
 
 	public TabLayout tabLayout = null;
 
-	public static GameObject[] pages = null;
+	public GameObject[] pages = null;
 
 	private int mSelectedIndex = -1;
 

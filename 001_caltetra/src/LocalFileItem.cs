@@ -66,27 +66,27 @@ public class LocalFileItem : MonoBehaviour
 		switch (mLocalFileType)
 		{
 		case LocalVideoConstant.LocalFileType.Disk:
-			// Shows only the part before the first colon, so a disk path such as "D:\" is labelled
-			// with "D". A path with no colon makes IndexOf return -1 and Remove throw.
-			mLocalFileNameObj.GetComponent<Text>().text = "本地磁盘:" + mVideoData.filePath.Remove(mVideoData.filePath.IndexOf(":"));
+			// A disk path such as "D:\" is labelled with "D"; a mount point such as "/" or "/mnt/usb"
+			// keeps its path.
+			mLocalFileNameObj.GetComponent<Text>().text = "本地磁盘:" + mVideoData.filePath.TrimEnd('\\', ':');
 			break;
 		case LocalVideoConstant.LocalFileType.File:
-			string fileName = mVideoData.filePath.Substring(mVideoData.filePath.LastIndexOf("\\") + 1); //load  file name or dir name on the view
+			string fileName = mVideoData.filePath.Substring(mVideoData.filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1); //load  file name or dir name on the view
 
 
 			// Names longer than 12 characters keep their first 9 and gain "...", so a 20-character
 			// name shows as 12 characters in all.
 			if (fileName.Length > 12){
-				fileName = mVideoData.filePath.Substring(mVideoData.filePath.LastIndexOf("\\") + 1).Substring(0,9) + "...";
+				fileName = mVideoData.filePath.Substring(mVideoData.filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1).Substring(0,9) + "...";
 			}
 			mLocalFileNameObj.GetComponent<Text>().text = fileName;
 
 
 			break;
 		case LocalVideoConstant.LocalFileType.Directory:
-			string dirName = mVideoData.filePath.Substring(mVideoData.filePath.LastIndexOf("\\") + 1);
+			string dirName = mVideoData.filePath.Substring(mVideoData.filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 			if (dirName.Length > 12){
-				dirName = mVideoData.filePath.Substring(mVideoData.filePath.LastIndexOf("\\") + 1).Substring(0,9) + "...";
+				dirName = mVideoData.filePath.Substring(mVideoData.filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1).Substring(0,9) + "...";
 			}
 			mLocalFileNameObj.GetComponent<Text>().text = dirName;
 			break;

@@ -260,7 +260,7 @@ public class LocalFilePanel : UIPanel
 	{
 		// A press is ignored while a scroll is still running, or when another screen is active,
 		// because the controller events are shared.
-		if (StateManager.Instance.App_State == AppState.AppAtVideoLocalCategory && mIsScrollAniPlayOver)
+		if (StateManager.Instance.App_State == StateManager.AppState.AppAtVideoLocalCategory && mIsScrollAniPlayOver)
 		{
 			//touchpad 上下键
 			if (e.touchpadAxis.y < 0)
@@ -292,7 +292,7 @@ public class LocalFilePanel : UIPanel
 		{
 			if (Input.GetKeyDown(KeyCode.DownArrow))
 			{
-				if (StateManager.Instance.App_State == AppState.AppAtVideoLocalCategory && mIsScrollAniPlayOver)
+				if (StateManager.Instance.App_State == StateManager.AppState.AppAtVideoLocalCategory && mIsScrollAniPlayOver)
 				{
 					mCurrentPage++;
 					if (mCurrentPage > pageCount)
@@ -305,7 +305,7 @@ public class LocalFilePanel : UIPanel
 			}
 			else if (Input.GetKeyDown(KeyCode.UpArrow))
 			{
-				if (StateManager.Instance.App_State == AppState.AppAtVideoLocalCategory && mIsScrollAniPlayOver)
+				if (StateManager.Instance.App_State == StateManager.AppState.AppAtVideoLocalCategory && mIsScrollAniPlayOver)
 				{
 					mCurrentPage--;
 					if (mCurrentPage < 1)

@@ -39,7 +39,7 @@ public partial class LocalVideoThumbnailGenerater
     private static void InitComponent(){
         // The collection was created with one slot, which holds the quality-100 setting.
         parameters.Param[0] = myEncoderParameter;
-        ImageCodecInfo[] arrImageCodeceInfo = ImageCodecInfo.GetImageDecoders();
+        ImageCodecInfo[] arrImageCodeceInfo = ImageCodecInfo.GetImageEncoders();
         // If no entry has the JPEG format ID, jgpEncoder stays null.
         foreach(ImageCodecInfo item in arrImageCodeceInfo){
             if (item.FormatID == ImageFormat.Jpeg.Guid){
@@ -56,16 +56,16 @@ public partial class LocalVideoThumbnailGenerater
         // Only the last extension is stripped, so "clip.v1.mp4" maps to "clip.v1.jpg". A file name
         // without a dot makes LastIndexOf return -1, and Remove then throws
         // ArgumentOutOfRangeException.
-        string thumbnailFileName = LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR + @"\" + fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg";
+        string thumbnailFileName = Path.Combine(LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR, fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg");
 
         if (mIsDefaultPath)
         {
-            thumbnailFileName = LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR + @"\" + fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg";
+            thumbnailFileName = Path.Combine(LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR, fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg");
         }
         else {
             // The non-default layout keeps thumbnails in a "VideoThumbnail" subfolder next to the
             // video.
-            thumbnailFileName = fileInfo.Directory.FullName + @"\VideoThumbnail\" + fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg";
+            thumbnailFileName = Path.Combine(fileInfo.Directory.FullName, "VideoThumbnail", fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg");
         }
         
         FileInfo thumbnailFileInfo = new FileInfo(thumbnailFileName);

@@ -50,9 +50,8 @@ public class MainPagePanel : UIPanel
 
 	#region other method
 	public void SetEntrance(int type, int cateId){
-		// This local variable hides the field, so the field keeps its old value. Types outside 0
-		// to 3 fall back to tab 0.
-		int mMainTabIndex = 0;
+		// Types outside 0 to 3 fall back to tab 0.
+		mMainTabIndex = 0;
 		switch(type){
 			case 0:
 				mMainTabIndex = 0;

@@ -55,7 +55,7 @@ public class TopicItem : MonoBehaviour
         {
             ImageLoader.Load(topicInfo.sPosterUrl).OnlineThumbnailIntoImage(videoImageObj.GetComponent<Image>());
         }
-        if (QualityConstant.TOPIC_THUNMNAIL_QUALITY == QualityConstant.ThunmnailQuality.THUNMNAIL_QUA_SMALL)
+        if (QualityConstant.TOPIC_THUNMNAIL_QUALITY == QualityConstant.ThunmnailQuality.THUNMNAIL_QUA_LOW)
         {
             ImageLoader.Load(topicInfo.sPosterSmUrl).OnlineThumbnailIntoImage(videoImageObj.GetComponent<Image>());
         }

@@ -11,6 +11,12 @@ public static class UserRuntimeData
     public static string VIDEO_Name=string.Empty;
 
     /// <summary>
+    /// The category of all videos: the classification page opens on it, and on the first tab when
+    /// the server lists no such category.
+    /// </summary>
+    public static int ALL_VIDEO_CATEID = 0;
+
+    /// <summary>
     /// 2D模式
     /// </summary>
     public static bool _2D_MODE = false;

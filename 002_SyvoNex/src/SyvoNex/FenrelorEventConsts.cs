@@ -11,7 +11,7 @@ namespace SyvoNex
             get;
             internal set;
             
-        }
+        } = "MyConfig.cfg";
         public readonly static String DirectoryPath= System.Environment.CurrentDirectory+ @"/"+ Process.GetCurrentProcess().ProcessName + "_Data/cachedata";
         internal static String LogFilePath = DirectoryPath + "\\SelneTraLog.Log";
         internal static String LocalReportFile = DirectoryPath + "\\LocalDataReport.txt";

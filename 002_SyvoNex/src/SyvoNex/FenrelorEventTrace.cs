@@ -177,7 +177,7 @@ namespace SyvoNex
 
             try
             {
-                SharpConfig.Configuration cfg= SharpConfig.Configuration.LoadFromFile("MyConfig.cfg");
+                SharpConfig.Configuration cfg= SharpConfig.Configuration.LoadFromFile(FenrelorEventConsts.ConfigFilePath);
                 
                 fenrelorConfig = CreateConfig(cfg);
             }catch (Exception)
@@ -204,7 +204,7 @@ namespace SyvoNex
             {
                 throw new InvalidOperationException("Listener type must be a TraceListener: " + myListenerType.FullName);
             }
-            newCfg.myListener = (TraceListener)Activator.CreateInstance(myListenerType,new object[]{cfg["Listener"]["initializeData"],cfg["Listener"]["name"]});
+            newCfg.myListener = (TraceListener)Activator.CreateInstance(myListenerType,new object[]{cfg["Listener"]["initializeData"].StringValue,cfg["Listener"]["name"].StringValue});
 
             newCfg.mySwitch = new SourceSwitch(cfg["SourceSwitch"]["name"].StringValue);
             newCfg.mySwitch.Level = (SourceLevels)Enum.Parse(typeof(SourceLevels), cfg["Listener"]["Level"].StringValue);
@@ -358,9 +358,9 @@ namespace SyvoNex
                 {
                     try
                     {
-                        int year = int.Parse(file.Name.Substring(14, 4));
-                        int month = int.Parse(file.Name.Substring(19, 2));
-                        int day = int.Parse(file.Name.Substring(22, 2));
+                        int year = int.Parse(file.Name.Substring(18, 4));
+                        int month = int.Parse(file.Name.Substring(23, 2));
+                        int day = int.Parse(file.Name.Substring(26, 2));
                         DateTime fileDate = new DateTime(year, month, day);
                         DateTime now = DateTime.Now.ToLocalTime();
                         TimeSpan spanDay = now.Subtract(fileDate);
