@@ -20,6 +20,7 @@ public static partial class Host
     public static void BuildScene()
     {
         EngineLoop.Reset();
+        Quitting = false;
         ReloadStatics();
         RegisterTemplates();
         foreach (GameObject root in BuildRoots())
@@ -76,18 +77,19 @@ public static partial class Host
             foreach (MethodInfo m in c.GetType().GetMethods(AnyInstance))
             {
                 ParameterInfo[] ps = m.GetParameters();
-                if (m.Name != method || ps.Length != (arg == null ? 0 : 1))
+                object[] args;
+                // Of overloads (SetSelect(int), SetSelect(TabItem)), the one the argument parses to.
+                if (m.Name != method || ps.Length != (arg == null ? 0 : 1) || !TryParse(arg, ps, out args))
                 {
                     continue;
                 }
-                object[] args = arg == null ? new object[0] : new object[] { Parse(arg, ps[0].ParameterType) };
                 try
                 {
                     return m.Invoke(c, args);
                 }
                 catch (TargetInvocationException e)
                 {
-                    throw e.InnerException;
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
                 }
             }
         }
@@ -187,26 +189,39 @@ public static partial class Host
         return null;
     }
 
-    private static object Parse(string arg, Type type)
+    private static bool TryParse(string arg, ParameterInfo[] ps, out object[] args)
     {
+        args = new object[ps.Length];
+        if (arg == null)
+        {
+            return true;
+        }
+        Type type = ps[0].ParameterType;
+        GameObject o = typeof(UnityEngine.Object).IsAssignableFrom(type) ? Obj(arg) : null;
         if (type == typeof(string))
         {
-            return arg;
+            args[0] = arg;
         }
-        if (type == typeof(GameObject))
+        else if (type == typeof(GameObject))
         {
-            return Obj(arg);
+            args[0] = o;
         }
-        if (typeof(Component).IsAssignableFrom(type))
+        else if (typeof(Component).IsAssignableFrom(type))
         {
-            GameObject o = Obj(arg);
-            return o == null ? null : Components(o).Find(c => type.IsInstanceOfType(c));
+            args[0] = o == null ? null : Components(o).Find(c => type.IsInstanceOfType(c));
         }
-        if (type.IsEnum)
+        else
         {
-            return Enum.Parse(type, arg);
+            try
+            {
+                args[0] = type.IsEnum ? Enum.Parse(type, arg) : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
-        return Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
+        return args[0] != null;
     }
 
     private static void Show(Transform t, int depth, StringBuilder sb)
@@ -224,7 +239,8 @@ public static partial class Host
         Image image = t.GetComponent<Image>();
         if (image != null && image.sprite != null)
         {
-            sb.Append(" [").Append(image.sprite.name).Append(']');
+            // A sprite made from loaded bytes has no name.
+            sb.Append(" [").Append(image.sprite.name == string.Empty ? "sprite" : image.sprite.name).Append(']');
         }
         sb.AppendLine();
         foreach (Transform child in t)
@@ -292,8 +308,9 @@ public static partial class Host
                         }
                     }
                 }
-                catch (TypeInitializationException)
+                catch (Exception)
                 {
+                    // A class whose static initializer fails fails again when the scripts use it.
                 }
             }
             return;

@@ -71,7 +71,7 @@ public static partial class Host
     /// </summary>
     private static GameObject Menu()
     {
-        GameObject menu = Ui(null, "Menu", typeof(Canvas), typeof(UIManager));
+        GameObject menu = Ui(null, "Menu", typeof(UIManager), typeof(JumpUtil));
         GameObject center = Ui(menu, "UICenter", typeof(ClickPanel));
         GameObject mainPage = Ui(center, "MainPage", typeof(CanvasGroup), typeof(MainPagePanel));
 
@@ -120,7 +120,22 @@ public static partial class Host
         mainPagePanel.mMainTabPage = responder;
         mainPagePanel.mSubTabPage = categories.GetComponent<CreateClassificationPanel>();
 
-        Ui(center, "PageCount", typeof(Text), typeof(PageCount));
+        Ui(center, "PageCount", typeof(PageCount));
+
+        // Moves the panels JumpUtil opens and closes: its clips call the in/out events at their start and end.
+        GameObject panelSwitch = Ui(center, "PanelSwitch", typeof(Animator), typeof(PanelSwitchCtrl));
+        Animator animator = panelSwitch.GetComponent<Animator>();
+        animator.AddTriggerEvent("TriggerIn", 0f, "OnPanelInStart");
+        animator.AddTriggerEvent("TriggerIn", 0.5f, "OnPanelInEnd");
+        animator.AddTriggerEvent("TriggerOut", 0f, "OnPanelOutStart");
+        animator.AddTriggerEvent("TriggerOut", 0.5f, "OnPanelOutEnd");
+        PanelSwitchCtrl panelSwitchCtrl = panelSwitch.GetComponent<PanelSwitchCtrl>();
+        panelSwitchCtrl.nodeFront = Ui(panelSwitch, "NodeFront").transform;
+        panelSwitchCtrl.nodeBack = Ui(panelSwitch, "NodeBack").transform;
+
+        JumpUtil jumpUtil = menu.GetComponent<JumpUtil>();
+        jumpUtil.mPanelSwitchCtrl = panelSwitchCtrl;
+        jumpUtil.mMainPanel = mainPagePanel;
         return menu;
     }
 
@@ -160,7 +175,7 @@ public static partial class Host
         AddComponent<RectTransform>(o);
         foreach (Type type in components)
         {
-            addComponent.MakeGenericMethod(type).Invoke(o, null);
+            addComponent.MakeGenericMethod(type).Invoke(null, new object[] { o });
         }
         return o;
     }
