@@ -39,10 +39,18 @@ public static partial class Host
         Ui(cameraRig, "Controller (right)", typeof(VRTK.VRTK_ControllerEvents));
         roots.Add(cameraRig);
 
+        BuildPlayerScene(roots);
+        BuildLocalScene(roots);
+        BuildControllerScene(roots);
         roots.Add(PagesSlider());
         roots.Add(Menu());
         return roots;
     }
+
+    // What the later parts of the scene add (host/PlayerScene.cs, LocalScene.cs, ControllerScene.cs).
+    static partial void BuildPlayerScene(List<GameObject> roots);
+    static partial void BuildLocalScene(List<GameObject> roots);
+    static partial void BuildControllerScene(List<GameObject> roots);
 
     /// <summary>
     /// The page-flip animation of every paged view (AbstractPageView finds "PagesSlider/PagesSwitch"): its clips end
