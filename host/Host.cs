@@ -15,18 +15,22 @@ public static partial class Host
     /// <summary>
     /// A fresh scene: the engine reset, the project's statics back to their first values (Unity reloads the script
     /// domain on each play), the templates registered, then the scene objects activated in the order the scripts
-    /// expect (services before the menu that uses them). Frames are not run.
+    /// expect (services before the menu that uses them); then the entrance the launcher gave, the default tab.
+    /// Frames are not run.
     /// </summary>
     public static void BuildScene()
     {
         EngineLoop.Reset();
         Quitting = false;
         ReloadStatics();
+        // A desktop run without a headset: the keyboard stands in for the controllers.
+        UserRuntimeData._2D_MODE = true;
         RegisterTemplates();
         foreach (GameObject root in BuildRoots())
         {
             root.SetActive(true);
         }
+        Get<MainPagePanel>("Menu/UICenter/MainPage").SetEntrance(0, UserRuntimeData.ALL_VIDEO_CATEID);
     }
 
     /// <summary>
@@ -134,8 +138,8 @@ public static partial class Host
     }
 
     /// <summary>
-    /// One typed command: wait S, key K, mouse X Y, call PATH METHOD [ARG], show [PATH], quit. Returns what it
-    /// prints; after quit, Quitting is true.
+    /// One typed command: wait S, key K [K...], gui TEXT, mouse X Y, call PATH METHOD [ARG], show [PATH], quit. Returns
+    /// what it prints; after quit, Quitting is true.
     /// </summary>
     public static string Execute(string line)
     {
@@ -150,7 +154,15 @@ public static partial class Host
                 EngineLoop.RunFor(float.Parse(w[1], CultureInfo.InvariantCulture));
                 return string.Empty;
             case "key":
-                Input.PressKey(Enum.Parse<KeyCode>(w[1]));
+                // Keys pressed together ("key P Alpha2"): all down in the next frame.
+                for (int i = 1; i < w.Length; i++)
+                {
+                    Input.PressKey(Enum.Parse<KeyCode>(w[i]));
+                }
+                return string.Empty;
+            case "gui":
+                // A click on the on-screen (OnGUI) button with this text.
+                GUI.Press(string.Join(" ", w, 1, w.Length - 1));
                 return string.Empty;
             case "mouse":
                 Input.SetMousePosition(new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture), 0));
@@ -166,7 +178,7 @@ public static partial class Host
                 Quitting = true;
                 return string.Empty;
             default:
-                return "commands: wait S | key K | mouse X Y | call PATH METHOD [ARG] | show [PATH] | quit" + Environment.NewLine;
+                return "commands: wait S | key K [K...] | gui TEXT | mouse X Y | call PATH METHOD [ARG] | show [PATH] | quit" + Environment.NewLine;
         }
     }
 

@@ -129,6 +129,9 @@ public class JumpUtil : MonoBehaviour
         mPanelSwitchCtrl.SetOutListener(null, delegate
         {
             mPanelSwitchCtrl.Reset();
+            // Disabled before prev resumes: its views' OnDisable, run by the destroy at the frame's end,
+            // would otherwise undo what prev's resume registers (the page switch, the page counter).
+            curr.gameObject.SetActive(false);
             Destroy(curr.gameObject);
             mIsAnimationFinished = true;
             prev.OnResume();

@@ -20,10 +20,10 @@ public class LocalVideoConstant
     public static string LOCAL_FILE_TYPE_ROOT = "Root";
 
     // the default folder of local videos
-    public static string LOCAL_VIDEO_DIR = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Videos");
+    public static string LOCAL_VIDEO_DIR = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile, Environment.SpecialFolderOption.DoNotVerify), "Videos");
 
     // the thumbnails of the default folder's videos
-    public static string LOCAL_VIDEO_THUMBNAIL_DIR = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Caltetra", "VideoThumbnail");
+    public static string LOCAL_VIDEO_THUMBNAIL_DIR = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "Caltetra", "VideoThumbnail");
 
     /// <summary>
     /// Root for LOCAL_FILE_TYPE_ROOT, Disk for a drive of LocalVideoScanner.GetAllDrivers, then

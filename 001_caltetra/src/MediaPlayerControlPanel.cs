@@ -700,7 +700,8 @@ public class MediaPlayerControlPanel : MonoBehaviour
             }
         }
 
-        if (mNetWorkStatusChecker == null)
+        // Before Start the player may not be found yet: Start's InitComponent registers then.
+        if (mNetWorkStatusChecker == null && m_srcVideo != null)
         {
             if (GameObject.Find("RunTime") && GameObject.Find("RunTime").GetComponent<NetWorkStatusChecker>())
             {
@@ -746,9 +747,10 @@ public class MediaPlayerControlPanel : MonoBehaviour
 
     private void OnExceptionHappened(Exception ex)
     {
-        // This only stores the exception; it is shown from Update on the main thread by
-        // ShowMessage.
+        // This stores the exception for ShowMessage to show on the main thread: from Update, and
+        // through DoOnMainThread, as Update does not run while the panel is hidden.
         runTimeExc = ex;
+        DoOnMainThread.Enqueue(ShowMessage);
     }
 
     private void ShowMessage()
@@ -819,6 +821,9 @@ public class MediaPlayerControlPanel : MonoBehaviour
                         mToastText.text = Constants.No_Network;
                     }
                 }
+                // The resume point is the player's position, taken before it is unloaded: the seek bar
+                // does not follow the player while the panel is hidden.
+                mPlayPosWhenNetChange = m_srcVideo.GetSeekPosition();
                 // The stream is paused, unloaded and its texture freed when Wi-Fi drops, so
                 // playback has to be reopened from scratch when Wi-Fi returns.
                 m_srcVideo.Pause();
@@ -831,10 +836,6 @@ public class MediaPlayerControlPanel : MonoBehaviour
                 m_srcVideo.UnLoad();
                 m_srcVideo.DeleteVideoTexture();
                 Resources.UnloadUnusedAssets();
-
-                // The resume point is taken from the normalized seek-bar value times the duration
-                // in milliseconds; for example, 0.25 of a 600000 ms video gives 150000.
-                mPlayPosWhenNetChange = (int)(mVideoSliderBarObj.GetComponent<Slider>().value * mOnLineVideoDuration);
             }
             //WIFI网络
             else if (e.preNetWorkStatus == mNetWorkStatusChecker.NO_NETWORK && e.currentNetWorkStatus == mNetWorkStatusChecker.WIFI_NETWORK)
@@ -1020,7 +1021,8 @@ public class MediaPlayerControlPanel : MonoBehaviour
             }
             mUICenterObj.SetActive(true);
         }
-        if (mMediaPlayerControlPanelObj.activeSelf)
+        // Reset whether the panel shows or not: after the end-of-video panel it is hidden.
+        if (mIsStartInitComponentInvoke)
         {
             mEndTimeText.text = "00:00:00";
             mOnLineVideoDuration = 0;
@@ -1187,11 +1189,12 @@ public class MediaPlayerControlPanel : MonoBehaviour
                 currentPos.y = mCurrentQualityRT.anchoredPosition3D.y;
                 currentPos.z = mCurrentQualityRT.anchoredPosition3D.z;
                 GameObject tempObject = Instantiate(mQualityTempletButtonObj);
+                // Labelled before it joins the panel: while the panel is hidden its Text is not found.
+                tempObject.GetComponentInChildren<Text>().text = QualityUtil.VIDEOQUALITY[qualityKeyList[i]];
                 tempObject.transform.SetParent(mCurrentQualityRT.parent);
                 tempObject.GetComponent<RectTransform>().anchoredPosition3D = currentPos;
                 tempObject.GetComponent<RectTransform>().localEulerAngles = Vector3.zero;
                 tempObject.GetComponent<RectTransform>().localScale = Vector3.one;
-                tempObject.GetComponentInChildren<Text>().text = QualityUtil.VIDEOQUALITY[qualityKeyList[i]];
                 // New buttons start hidden and are only shown by OnCurrentQualityClick.
                 tempObject.SetActive(false);
                 mAllQualityTemplets.Add(tempObject);
@@ -1301,11 +1304,11 @@ public class MediaPlayerControlPanel : MonoBehaviour
     {
         if (mIsCurrentQualityPressed)
         {
-            mCurrentQualityObj.GetComponentInChildren<Text>().color = mCurrentQualityHoverColor;
+            mCurrentQualityText.color = mCurrentQualityHoverColor;
         }
         else if (!mIsCurrentQualityPressed)
         {
-            mCurrentQualityObj.GetComponentInChildren<Text>().color = mCurrentQualityNormalColor;
+            mCurrentQualityText.color = mCurrentQualityNormalColor;
         }
     }
     #endregion

@@ -90,6 +90,7 @@ public class TopicDetailView : AbstractPageView<TopicDetailContract.Presenter, V
     public void OnVRTopicInfoLoaded(VRVideoTopicInfo topicInfo)
     {
         // This assumes Start has already created mHeader.
+        mTopicInfo = topicInfo;
         mHeader.GetComponent<TopicHeader>().SetData(topicInfo);
 
         mPresenter.GetPageAt(0);

@@ -247,6 +247,8 @@ public class Unity2AndroidProxy
     // 获取VR本地影片数据
     public void getVRLocalVideoData()
     {
+        LocalVideo[] videos = JsonHelper.getJsonArray<LocalVideo>(LocalVideoScanner.GetLocalVideoJsonString());
+        EventManager.Send(PCBrowserEventType.OnVRLocalDataLoaded, new object[] { new List<LocalVideo>(videos) });
     }
 
     // 视频专题曝光数

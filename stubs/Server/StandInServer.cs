@@ -62,7 +62,8 @@ public class StandInServer
         catch (Exception e)
         {
             Console.Error.WriteLine(e);
-            ctx.Response.StatusCode = 500;
+            // A request that Stop cut off has no response left to answer on.
+            try { ctx.Response.StatusCode = 500; } catch (ObjectDisposedException) { }
         }
         finally
         {

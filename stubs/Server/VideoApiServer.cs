@@ -2,7 +2,8 @@
 // packet (01 | big-endian total length | caltetra.Request), decoded with the project's own
 // ProtocolPackage / Wup.Jce / caltetra code and answered, by the header's cmdId, from the catalogue
 // (catalogue.json in the data folder) in the same framing with a caltetra.Response. A GET on one of
-// the catalogue's picture hosts gets a blank placeholder PNG.
+// the catalogue's picture hosts gets a blank placeholder PNG; a GET on a play URL of the catalogue gets a
+// few bytes (the player stand-in only opens it), any other URL a 404.
 // In the catalogue a video's "type" is a caltetra.VideoType value and its "playUrls" are keyed by
 // caltetra.VideoQuality; a recommendation is {"video": id} or {"topic": id}; "allCategoryId" is the
 // category that holds every video.
@@ -77,6 +78,11 @@ public static class VideoApiServer
         if (request.HttpMethod == "GET" && catalogue.pictureHosts.Contains(request.Url.Host))
         {
             Send(ctx, "image/png", placeholderPng);
+        }
+        // The listener gives a proxied request's URL its own port: the play URLs name none.
+        else if (request.HttpMethod == "GET" && catalogue.videos.Exists(v => v.playUrls.ContainsValue("http://" + request.Url.Host + request.Url.PathAndQuery)))
+        {
+            Send(ctx, "video/mp4", new byte[16]);
         }
         else if (request.HttpMethod == "POST" && request.Url.AbsolutePath == "/api")
         {

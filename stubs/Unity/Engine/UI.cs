@@ -15,8 +15,11 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
+        private float fill = 1;
+
         public Sprite sprite { get; set; }
-        public float fillAmount { get; set; } = 1;
+        // Kept within 0 and 1, as Unity does.
+        public float fillAmount { get { return fill; } set { fill = System.Math.Clamp(value, 0f, 1f); } }
     }
 
     public class Selectable : EventSystems.UIBehaviour { }

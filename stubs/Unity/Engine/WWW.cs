@@ -43,20 +43,20 @@ namespace UnityEngine
             }
         }
 
-        private void Fetch(byte[] postData)
+        private async Task Fetch(byte[] postData)
         {
             try
             {
                 if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) body = File.ReadAllBytes(new Uri(url).LocalPath);
                 else
                 {
-                    using (HttpResponseMessage response = postData == null ? client.GetAsync(url).Result
-                        : client.PostAsync(url, new ByteArrayContent(postData)).Result)
+                    using (HttpResponseMessage response = postData == null ? await client.GetAsync(url)
+                        : await client.PostAsync(url, new ByteArrayContent(postData)))
                     {
                         foreach (var h in response.Headers) headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
                         foreach (var h in response.Content.Headers) headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
                         headers["STATUS"] = "HTTP/1.1 " + (int)response.StatusCode + " " + response.ReasonPhrase;
-                        body = response.Content.ReadAsByteArrayAsync().Result;
+                        body = await response.Content.ReadAsByteArrayAsync();
                         if (!response.IsSuccessStatusCode) failure = (int)response.StatusCode + " " + response.ReasonPhrase;
                     }
                 }
