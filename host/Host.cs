@@ -293,8 +293,25 @@ public static partial class Host
 
     // Unity reloads the script domain when play starts: every static field of the project's classes is back to its
     // first value. Taken once, before any scene ran: fields that started null go back to null, strings and values to
-    // their first value, and collections that started empty are emptied; other objects are kept.
+    // their first value, and collections that started empty are emptied; other objects are kept. Code run before the
+    // first scene (a test) may have emptied a table by removes: one holding only nulls (EventManager's) counts as empty.
     private static List<(FieldInfo field, object value, bool empty)> firstStatics;
+
+    private static bool NullsOnly(System.Collections.IDictionary table)
+    {
+        if (table == null)
+        {
+            return false;
+        }
+        foreach (object value in table.Values)
+        {
+            if (value != null)
+            {
+                return false;
+            }
+        }
+        return true;
+    }
 
     private static void ReloadStatics()
     {
@@ -315,7 +332,8 @@ public static partial class Host
                         {
                             object value = f.GetValue(null);
                             PropertyInfo count = value == null ? null : value.GetType().GetProperty("Count");
-                            bool empty = count != null && value.GetType().GetMethod("Clear", Type.EmptyTypes) != null && (int)count.GetValue(value) == 0;
+                            bool empty = count != null && value.GetType().GetMethod("Clear", Type.EmptyTypes) != null
+                                && ((int)count.GetValue(value) == 0 || NullsOnly(value as System.Collections.IDictionary));
                             firstStatics.Add((f, value, empty));
                         }
                     }

@@ -54,6 +54,7 @@ public static partial class Host
 
         // Hidden until a video ends.
         GameObject over = Ui(mediaPlay, "MediaPlayOverPanel", typeof(Canvas), typeof(MediaPlayOverPanel));
+        over.GetComponent<Canvas>().renderMode = RenderMode.WorldSpace;
         Size(over, 600, 300);
         MediaPlayOverPanel overPanel = over.GetComponent<MediaPlayOverPanel>();
         overPanel.mControlPanel = panel;
@@ -61,8 +62,9 @@ public static partial class Host
         overPanel.mRePlayButtonObj = Ui(over, "RePlayButton", typeof(Image));
         over.SetActive(false);
 
-        Ui(Ui(mediaPlay, "ToastPanel", typeof(Image)), "ToastText", typeof(Text));
-        mediaPlay.transform.Find("ToastPanel").gameObject.SetActive(false);
+        GameObject toast = Ui(mediaPlay, "ToastPanel", typeof(Image));
+        Ui(toast, "ToastText", typeof(Text));
+        toast.SetActive(false);
     }
 
     /// <summary>A round panel button: an icon child (returned), a background and a background circle.</summary>

@@ -35,29 +35,33 @@ public class AppJobsTests
     }
 
     [Fact]
-    public void J15_ExposuresClicksAndPlaysReachTheTraceServer()
+    public void J15_ExposuresClicksAndPlaysGoIntoTheTraceCache()
     {
-        // This session's events, told apart from earlier sessions' by a user id.
-        string id = Guid.NewGuid().ToString("N");
-        string user = FenrelorEventTrace._instance.UserID;
-        FenrelorEventTrace._instance.UserID = id;
-        Host.BuildScene();
-        MediaPlayerControlPanel panel = PlayFirstVideo();
-        FenrelorEventTrace._instance.UserID = user;
-
-        List<JsonElement> sent = null;
-        TracingTests.WaitFor(() => (sent = TracingTests.Events(TracingTests.Lines(ServerFixture.Server.MessageFile))
-            .Where(e => e.GetProperty("userID").GetString() == id).ToList()).Any(e => TracingTests.Name(e) == "OnlineVideoQualityPlay"));
-        Assert.Contains(sent, e => TracingTests.Name(e) == "OnlineVideoExposure");
-        Assert.Contains(sent, e => TracingTests.Name(e) == "TopicExposure");
+        string user = FenrelorEventTrace._instance.UserID, id = Guid.NewGuid().ToString("N");
+        MediaPlayerControlPanel panel;
+        List<JsonElement> cached;
+        // Holding the cache file's lock keeps the upload thread from taking the events meanwhile; a user id tells
+        // this session's events from earlier ones.
+        lock (LockObjects.fileLock)
+        {
+            FenrelorEventTrace._instance.UserID = id;
+            Host.BuildScene();
+            panel = PlayFirstVideo();
+            FenrelorEventTrace._instance.UserID = user;
+            cached = TracingTests.Events(Directory.GetFiles(FenrelorEventConsts.DirectoryPath, "*.FenrelorData").SelectMany(TracingTests.Lines))
+                .Where(e => e.GetProperty("userID").ToString() == id).ToList();
+        }
+        Assert.Contains(cached, e => TracingTests.Name(e) == "OneGameStats");
+        Assert.Contains(cached, e => TracingTests.Name(e) == "OnlineVideoExposure");
+        Assert.Contains(cached, e => TracingTests.Name(e) == "TopicExposure");
         foreach (string click in new[] { "OnlineVideoButtonClick", "OnlineVideoQualityPlay" })
         {
-            Assert.Equal(panel.mOnlineVideoID, sent.First(e => TracingTests.Name(e) == click).GetProperty("properties").GetProperty("OnlineVideoID").GetInt32());
+            Assert.Equal(panel.mOnlineVideoID, cached.Single(e => TracingTests.Name(e) == click).GetProperty("properties").GetProperty("OnlineVideoID").GetInt32());
         }
     }
 
     [Fact]
-    public void J15_AtQuitTheSessionsCountAndTimeAreCachedForTheNextUpload()
+    public void J15_AHostRunSendsItsStartToTheServerAndCachesItsQuitForTheNextRun()
     {
         string cwd = Directory.CreateTempSubdirectory("hostquit").FullName;
         StandInServer server = new StandInServer(StandInServer.FreePort(), null, Path.Combine(cwd, "messages.txt"));

@@ -86,7 +86,7 @@ public class LocalJobsTests : IClassFixture<LocalVideoFolders>
         Assert.Equal(names.Take(12), Host.Texts(Local + "/Page1"));
         Assert.Equal(1, Host.Obj(Local + "/Page2").transform.childCount);
         Assert.True(EngineLoop.RunUntil(() => Host.Obj(Local + "/Page1").transform.Cast<Transform>().All(t => t.GetChild(0).GetComponent<Image>().sprite != null), 20));
-        Assert.True(File.Exists(Path.Combine(folders.Root, "thumbs", "v01.jpg")));
+        Assert.True(EngineLoop.RunUntil(() => Directory.GetFiles(Path.Combine(folders.Root, "thumbs"), "v*.jpg").Length == 13, 20));
 
         Host.Call(Local + "/Page1/#0", "OnVideoImageClick");
         Assert.Equal(Path.Combine(dir, "v01.mp4"), Player().m_strFileName);
@@ -101,8 +101,8 @@ public class LocalJobsTests : IClassFixture<LocalVideoFolders>
     public void J13TheBrowserOpensOnTheDrivesOrTheLastFolderMovesScrollsPlaysAndRemembers()
     {
         string top = folders.Folder("top", "clip.mp4");
-        string many = folders.Folder("top/many", "x.mp4");
-        for (int i = 0; i < 10; i++)
+        string many = folders.Folder("top/many");
+        for (int i = 0; i < 11; i++)
         {
             Directory.CreateDirectory(Path.Combine(many, "d" + i));
         }

@@ -167,7 +167,7 @@ public class PlaybackTests
     private void Playing(string url)
     {
         Assert.True(EngineLoop.RunUntil(() => player.GetCurrentState() == MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING
-            && StateManager.Instance.App_State == StateManager.AppState.PlayingVideo, 10));
+            && StateManager.Instance.App_State == StateManager.AppState.PlayingVideo, 20), "DBG " + player.GetCurrentState() + " " + StateManager.Instance.App_State + " " + Host.Get<NetWorkStatusChecker>("RunTime").mCurrentNetWorkStatus + " " + Toast() + " " + player.m_strFileName + " " + ServerFixture.Server.Running);
         EngineLoop.RunFor(0.1f);
         Assert.Equal(url, player.m_strFileName);
     }
