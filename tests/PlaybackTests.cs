@@ -142,7 +142,9 @@ public class PlaybackTests
         UserRuntimeData.VIDEO_QUALITY = "高清";
         player = Host.Get<MediaPlayerCtrl>("MediaPlay/Sphere");
         player.m_iDuration = durationMs;
-        Assert.True(EngineLoop.RunUntil(() => Tile("珊瑚礁潜水") != null, 10));
+        // A tile's play click does nothing until the network is known to be there.
+        Assert.True(EngineLoop.RunUntil(() => Tile("珊瑚礁潜水") != null
+            && Host.Get<NetWorkStatusChecker>("RunTime").mCurrentNetWorkStatus == NetWorkState.WIFI_NETWORK, 10));
         EngineLoop.RunFor(0.2f);
     }
 
@@ -167,7 +169,8 @@ public class PlaybackTests
     private void Playing(string url)
     {
         Assert.True(EngineLoop.RunUntil(() => player.GetCurrentState() == MediaPlayerCtrl.MEDIAPLAYER_STATE.PLAYING
-            && StateManager.Instance.App_State == StateManager.AppState.PlayingVideo, 20), "DBG " + player.GetCurrentState() + " " + StateManager.Instance.App_State + " " + Host.Get<NetWorkStatusChecker>("RunTime").mCurrentNetWorkStatus + " " + Toast() + " " + player.m_strFileName + " " + ServerFixture.Server.Running);
+            && StateManager.Instance.App_State == StateManager.AppState.PlayingVideo, 20),
+            player.GetCurrentState() + " " + StateManager.Instance.App_State + " " + player.m_strFileName + " toast: " + Toast());
         EngineLoop.RunFor(0.1f);
         Assert.Equal(url, player.m_strFileName);
     }
