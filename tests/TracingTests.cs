@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
@@ -44,6 +45,7 @@ public class TracingTests
     [Fact]
     public void J20_CachedAndQueuedEventsAreUploaded()
     {
+        DropBacklog();
         trace.Track("Cached" + id, null);
         trace.Track("RealTime" + id, null, true);
         WaitFor(() => Sent().Count(e => Name(e) == "Cached" + id || Name(e) == "RealTime" + id) == 2);
@@ -68,6 +70,7 @@ public class TracingTests
     [Fact]
     public void J22_LogHelperTracesThroughTheConfiguredListener()
     {
+        DropBacklog();
         LogHelper.LogInfo("info " + id);
         WaitFor(() => Sent().Any(e => Name(e) == "LogMessage" && Props(e).GetProperty("Escaped").GetString() == "info " + id
             && Props(e).GetProperty("SubType").GetString() == "Information"));
@@ -111,6 +114,24 @@ public class TracingTests
     private static List<JsonElement> Sent()
     {
         return Events(Lines(ServerFixture.Server.MessageFile));
+    }
+
+    /// <summary>
+    /// The events the scene tests left queued and cached go out one each 500 ms: dropped, so that a test waits
+    /// for its own events only.
+    /// </summary>
+    private void DropBacklog()
+    {
+        lock (LockObjects.queueLock)
+        lock (LockObjects.fileLock)
+        {
+            ((Queue<string>)typeof(FenrelorEventTrace).GetField("messageQueue", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(trace)).Clear();
+            Directory.CreateDirectory(FenrelorEventConsts.DirectoryPath);
+            foreach (string file in Directory.GetFiles(FenrelorEventConsts.DirectoryPath, "*" + FenrelorEventConsts.LocalCacheSuffix))
+            {
+                File.Delete(file);
+            }
+        }
     }
 
     internal static void WaitFor(Func<bool> done)
