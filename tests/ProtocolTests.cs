@@ -2,11 +2,14 @@
 // packed by ProtocolPackage, answered by the server stand-in through the proxy and decoded by its
 // DataResolver method into the EventManager event its page listens to; then the codec's rules.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Net.Http;
 using System.Text;
 using caltetra;
+using UnityEngine;
 using Wup.Jce;
 using Xunit;
 
@@ -56,7 +59,14 @@ public class ProtocolTests
     [Fact]
     public void RecommendItemsCarryVideosAndTopicsByType()
     {
-        object[] a = Fetch(new VRLoadVideoRecommendReq(), DataResolver.VRRecommentVideoDataResolve, PCBrowserEventType.OnVRRecommendDataLoaded);
+        // As the program sends it: PullDataManager on the scene's "PullDataManager", Network.Post's WWW coroutine.
+        EngineLoop.Reset();
+        ((Hashtable)typeof(EventManager).GetField("listeners", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        new GameObject("PullDataManager", typeof(PullDataManagerBehaviour));
+        object[] a = null;
+        EventManager.Listen(PCBrowserEventType.OnVRRecommendDataLoaded, args => a = args);
+        new PullDataManager().GetVRRecommentVideoData();
+        Assert.True(EngineLoop.RunUntil(() => a != null, 10));
         var items = (List<VRVideoRecommendItem>)a[1];
         Assert.Equal(26, items.Count);
         var video = new VRVideo();
