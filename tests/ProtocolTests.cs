@@ -64,9 +64,12 @@ public class ProtocolTests
         ((Hashtable)typeof(EventManager).GetField("listeners", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         new GameObject("PullDataManager", typeof(PullDataManagerBehaviour));
         object[] a = null;
-        EventManager.Listen(PCBrowserEventType.OnVRRecommendDataLoaded, args => a = args);
+        EventManager.Handler listener = args => a = args;
+        EventManager.Listen(PCBrowserEventType.OnVRRecommendDataLoaded, listener);
         new PullDataManager().GetVRRecommentVideoData();
-        Assert.True(EngineLoop.RunUntil(() => a != null, 10));
+        bool loaded = EngineLoop.RunUntil(() => a != null, 10);
+        EventManager.Remove(PCBrowserEventType.OnVRRecommendDataLoaded, listener);
+        Assert.True(loaded);
         var items = (List<VRVideoRecommendItem>)a[1];
         Assert.Equal(26, items.Count);
         var video = new VRVideo();
