@@ -40,7 +40,7 @@ public static partial class Host
     public static GameObject Obj(string path)
     {
         string[] parts = path.Trim('/').Split('/');
-        foreach (GameObject root in Roots())
+        foreach (GameObject root in EngineLoop.SceneRoots())
         {
             if (root.name != parts[0])
             {
@@ -76,7 +76,7 @@ public static partial class Host
         {
             throw new ArgumentException("no object at " + path);
         }
-        foreach (Component c in Components(o))
+        foreach (Component c in o.GetComponents<Component>())
         {
             foreach (MethodInfo m in c.GetType().GetMethods(AnyInstance))
             {
@@ -109,7 +109,7 @@ public static partial class Host
         StringBuilder sb = new StringBuilder();
         if (path == null)
         {
-            foreach (GameObject root in Roots())
+            foreach (GameObject root in EngineLoop.SceneRoots())
             {
                 Show(root.transform, 0, sb);
             }
@@ -220,7 +220,7 @@ public static partial class Host
         }
         else if (typeof(Component).IsAssignableFrom(type))
         {
-            args[0] = o == null ? null : Components(o).Find(c => type.IsInstanceOfType(c));
+            args[0] = o == null ? null : new List<Component>(o.GetComponents<Component>()).Find(c => type.IsInstanceOfType(c));
         }
         else
         {
@@ -275,20 +275,6 @@ public static partial class Host
                 CollectTexts(child, texts);
             }
         }
-    }
-
-    /// <summary>The scene's roots, the ones the scripts made included (the engine keeps them).</summary>
-    private static List<GameObject> Roots()
-    {
-        FieldInfo roots = typeof(EngineLoop).GetField("roots", BindingFlags.Static | BindingFlags.NonPublic);
-        return new List<GameObject>((List<GameObject>)roots.GetValue(null));
-    }
-
-    /// <summary>An object's components, inactive object or not (the engine keeps them).</summary>
-    private static List<Component> Components(GameObject o)
-    {
-        FieldInfo components = typeof(GameObject).GetField("components", AnyInstance);
-        return new List<Component>((List<Component>)components.GetValue(o));
     }
 
     // Unity reloads the script domain when play starts: every static field of the project's classes is back to its

@@ -2,7 +2,6 @@
 // components on them and the fields the Inspector would set. No art, no logic of the project's own.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -183,12 +182,14 @@ public static partial class Host
         AddComponent<RectTransform>(o);
         foreach (Type type in components)
         {
-            addComponent.MakeGenericMethod(type).Invoke(null, new object[] { o });
+            // One a type: RequireComponent may have added it already.
+            if (o.GetComponent(type) == null)
+            {
+                o.AddComponent(type);
+            }
         }
         return o;
     }
-
-    private static readonly MethodInfo addComponent = typeof(Host).GetMethod("AddComponent", BindingFlags.Static | BindingFlags.NonPublic);
 
     private static T AddComponent<T>(GameObject o) where T : Component
     {

@@ -79,6 +79,12 @@ namespace UnityEngine
             if (rest > 0) Thread.Sleep(rest);
         }
 
+        /// <summary>The scene's roots, the ones the scripts made included: for the host to walk the scene.</summary>
+        public static List<GameObject> SceneRoots()
+        {
+            return new List<GameObject>(roots);
+        }
+
         public static void Quit()
         {
             foreach (GameObject root in roots.ToArray())

@@ -58,10 +58,10 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-        internal Component AddComponent(Type type)
+        public Component AddComponent(Type type)
         {
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                if (r.requiredType != null && GetComponentOfType(r.requiredType) == null) AddComponent(r.requiredType);
+                if (r.requiredType != null && GetComponent(r.requiredType) == null) AddComponent(r.requiredType);
             if (typeof(Transform).IsAssignableFrom(type))
             {
                 if (type == typeof(RectTransform) && !(transform is RectTransform)) ReplaceTransform(new RectTransform());
@@ -89,7 +89,7 @@ namespace UnityEngine
             old.destroyed = true;
         }
 
-        internal Component GetComponentOfType(Type type)
+        public Component GetComponent(Type type)
         {
             foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             return null;
@@ -123,6 +123,13 @@ namespace UnityEngine
                 if (found != null) return found;
             }
             return default(T);
+        }
+
+        public T[] GetComponents<T>()
+        {
+            List<T> list = new List<T>();
+            foreach (Component c in components) if (!c.destroyed && c is T t) list.Add(t);
+            return list.ToArray();
         }
 
         public T[] GetComponentsInChildren<T>()

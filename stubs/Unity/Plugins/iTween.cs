@@ -42,9 +42,9 @@ public class iTween : MonoBehaviour
 
     private static void Launch(GameObject target, string kind, Hashtable args)
     {
-        foreach (iTween running in target.GetComponentsInChildren<iTween>())
+        foreach (iTween running in target.GetComponents<iTween>())
         {
-            if (running.gameObject == target && running.kind == kind && running.args != null)
+            if (running.kind == kind && running.args != null)
             {
                 running.args = null;
                 Destroy(running);
