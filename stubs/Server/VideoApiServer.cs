@@ -8,6 +8,7 @@
 // caltetra.VideoQuality; a recommendation is {"video": id} or {"topic": id}; "allCategoryId" is the
 // category that holds every video.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -65,6 +66,9 @@ public static class VideoApiServer
         public List<int> videos { get; set; }
     }
 
+    // Read once a data folder: every picture and play-URL request looks the catalogue up.
+    private static readonly ConcurrentDictionary<string, Catalogue> catalogues = new ConcurrentDictionary<string, Catalogue>();
+
     public static Catalogue Load(string dataDir)
     {
         var options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true };
@@ -73,7 +77,7 @@ public static class VideoApiServer
 
     public static void Handle(StandInServer s, HttpListenerContext ctx)
     {
-        Catalogue catalogue = Load(s.DataDir);
+        Catalogue catalogue = catalogues.GetOrAdd(s.DataDir, Load);
         HttpListenerRequest request = ctx.Request;
         if (request.HttpMethod == "GET" && catalogue.pictureHosts.Contains(request.Url.Host))
         {
