@@ -2,7 +2,9 @@
 // event system with the input modules its on-screen buttons switch between, the gaze reticle, and the image browser
 // canvas that holds the image tiles and the layout helpers no other part of the scene holds. No logic of the
 // project's own: the objects, and the fields the Inspector would set.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -55,11 +57,12 @@ public static partial class Host
 
     /// <summary>
     /// The image browser: a main page (a poster, a title, a video card, and two tabbed pages: a wall of image tiles
-    /// and the paged images) and the detail panel it zooms to; LoadPanelData reads the panel values of "UIParams".
+    /// and the paged images) and the detail panel it zooms to; LoadPanelData reads the panel values of "UIParams"
+    /// (the browser's UIParams.xml).
     /// </summary>
     private static GameObject ImageBrowser()
     {
-        Resources.Register("UIParams", new TextAsset("<UIParams><UIPanel BackDistance=\"500\" ScaleNarrow=\"0.2\" ScaleExpand=\"1\"/></UIParams>"));
+        Resources.Register("UIParams", new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "UIParams.xml"))));
         GameObject browser = Ui(null, "ImageBrowser", typeof(Canvas), typeof(LoadPanelData), typeof(MainPageExchangeDetail), typeof(EventController));
         GameObject main = Ui(browser, "MainPagePanel");
         Size(main, 1600, 900);

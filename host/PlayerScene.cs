@@ -24,6 +24,7 @@ public static partial class Host
         panel.mVolumeMuteNormalImage = NewSprite("Mute");
         panel.mVolumeMuteGreenImage = NewSprite("MuteGreen");
         panel.mSphereLoadDummyTexture = new Texture2D(2, 2);
+        panel.m_srcVideo = mediaPlay.transform.Find("Sphere").GetComponent<MediaPlayerCtrl>();
 
         Ui(o, "ControlPanelBG", typeof(Image));
         GameObject videoSlider = Ui(o, "VideoSlider", typeof(WiredSlider), typeof(VideoSeekBarCtrl), typeof(PointerDrag));

@@ -39,16 +39,14 @@ public static partial class Host
         roots.Add(cameraRig);
 
         BuildPlayerScene(roots);
-        BuildLocalScene(roots);
         BuildControllerScene(roots);
         roots.Add(PagesSlider());
         roots.Add(Menu());
         return roots;
     }
 
-    // What the later parts of the scene add (host/PlayerScene.cs, LocalScene.cs, ControllerScene.cs).
+    // What the later parts of the scene add (host/PlayerScene.cs, ControllerScene.cs).
     static partial void BuildPlayerScene(List<GameObject> roots);
-    static partial void BuildLocalScene(List<GameObject> roots);
     static partial void BuildControllerScene(List<GameObject> roots);
 
     /// <summary>

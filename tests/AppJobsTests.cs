@@ -99,8 +99,11 @@ public class AppJobsTests
         // Gaze on a target 10 units ahead: the reticle sits at 70 % of that, grows and fills over 1.5 s.
         GazeFuse fuse = Host.Get<GazeFuse>("[CameraRig]/Camera (eye)/GazePointer");
         Host.Get<GazeInputModule>("EventSystem").GazeAt(Host.Obj(Browser + "/MainPagePanel/Poster"), new Vector3(0, 0, 10));
+        EngineLoop.RunFrame();
+        float entered = Time.time;
         EngineLoop.RunFor(0.75f);
-        Assert.InRange(fuse.progress.fillAmount, 0.3f, 0.6f);
+        // The fill is the time since the gaze entered over 1.5 s, however long the frames took.
+        Assert.Equal(Math.Min(1f, (Time.time - entered) / 1.5f), fuse.progress.fillAmount, 2);
         Assert.True(EngineLoop.RunUntil(() => fuse.progress.fillAmount == 1, 3));
         Near(new Vector3(0, 0, 7), fuse.transform.position);
         Near(Vector3.one, fuse.center.transform.localScale);

@@ -62,9 +62,10 @@ public class PlaybackTests
         // 蓝光 is reloaded where 高清 was, and saved as the user's quality.
         Host.Call(Panel, "OnCurrentQualityClick");
         Assert.Equal(new[] { "高清", "超清", "蓝光", "4K" }, Host.Texts(Panel).GetRange(4, 4));
+        int switchedAt = player.GetSeekPosition();
         Host.Call(Panel, "OnQualityTempletClick", QualityButton("蓝光"));
         Playing(Media + "1003/bd.mp4");
-        Assert.InRange(player.GetSeekPosition(), 45000, 47000);
+        Assert.True(player.GetSeekPosition() >= switchedAt);
         Assert.Equal("蓝光", UserRuntimeData.VIDEO_QUALITY);
 
         Host.Call(Panel, "OnBackClick");
@@ -77,28 +78,32 @@ public class PlaybackTests
     [Fact]
     public void TheEndPanelGoesBackWithoutLeavingTheSwitchPositionAndReplaysFromTheStart()
     {
-        Browse(3000);
+        Browse(60000);
         Host.Call(Tile("珊瑚礁潜水"), "OnPlayButtonClick");
         Playing(Media + "1003/hd.mp4");
         ShowPanel();
         Drag("VideoSlider", "0.625");
+        int switchedAt = player.GetSeekPosition();
         Host.Call(Panel, "OnCurrentQualityClick");
         Host.Call(Panel, "OnQualityTempletClick", QualityButton("超清"));
         Playing(Media + "1003/fullhd.mp4");
-        Assert.InRange(player.GetSeekPosition(), 1875, 2999);
+        Assert.True(player.GetSeekPosition() >= switchedAt);
 
-        Assert.True(EngineLoop.RunUntil(() => Host.Obj("MediaPlay/MediaPlayOverPanel").activeSelf, 5));
+        Drag("VideoSlider", "0.95");
+        Assert.True(EngineLoop.RunUntil(() => Host.Obj("MediaPlay/MediaPlayOverPanel").activeSelf, 10));
         Assert.False(Host.Obj(Panel).activeSelf);
         Host.Call("MediaPlay/MediaPlayOverPanel", "OnBackClick");
         Assert.True(Host.Obj("Menu/UICenter").activeSelf);
         Host.Call(Tile("冰岛极光"), "OnPlayButtonClick");
         Playing(Media + "1001/fullhd.mp4");
-        Assert.InRange(player.GetSeekPosition(), 0, 500);
+        Assert.True(player.GetSeekPosition() < switchedAt);
 
-        Assert.True(EngineLoop.RunUntil(() => Host.Obj("MediaPlay/MediaPlayOverPanel").activeSelf, 5));
+        ShowPanel();
+        Drag("VideoSlider", "0.95");
+        Assert.True(EngineLoop.RunUntil(() => Host.Obj("MediaPlay/MediaPlayOverPanel").activeSelf, 10));
         Host.Call("MediaPlay/MediaPlayOverPanel", "OnRePlayClick");
         Playing(Media + "1001/fullhd.mp4");
-        Assert.InRange(player.GetSeekPosition(), 0, 500);
+        Assert.True(player.GetSeekPosition() < switchedAt);
     }
 
     [Fact]

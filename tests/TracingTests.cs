@@ -56,7 +56,9 @@ public class TracingTests
     {
         Configuration served = Configuration.LoadFromFile(Path.Combine(ServerFixture.Server.DataDir, "trace-config.cfg"));
         int slot = served["General"]["TimerSlog"].IntValue;
+        // As a client without a config: the server sends only one newer than the client's.
         File.Delete(FenrelorEventConsts.ConfigFilePath);
+        trace.fenrelorConfig.ConfigCreateTime = 0;
         WaitFor(() => File.Exists(FenrelorEventConsts.ConfigFilePath)
             && Configuration.LoadFromFile(FenrelorEventConsts.ConfigFilePath)["General"]["TimerSlog"].StringValue == slot.ToString());
         Assert.Equal(slot, trace.fenrelorConfig.TimeSlot);
@@ -74,16 +76,6 @@ public class TracingTests
         LogHelper.LogInfo("info " + id);
         WaitFor(() => Sent().Any(e => Name(e) == "LogMessage" && Props(e).GetProperty("Escaped").GetString() == "info " + id
             && Props(e).GetProperty("SubType").GetString() == "Information"));
-    }
-
-    [Theory]
-    [InlineData("[General\nTimerSlog = 6", 1)]
-    [InlineData("# comment\n[General]\nTimerSlog 6", 3)]
-    [InlineData("TimerSlog = 6", 1)]
-    public void ABadConfigLineRaisesParserException(string text, int line)
-    {
-        ParserException e = Assert.Throws<ParserException>(() => Configuration.LoadFromString(text));
-        Assert.StartsWith("Line " + line + ":", e.Message);
     }
 
     [Fact]

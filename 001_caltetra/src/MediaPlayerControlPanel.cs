@@ -700,8 +700,7 @@ public class MediaPlayerControlPanel : MonoBehaviour
             }
         }
 
-        // Before Start the player may not be found yet: Start's InitComponent registers then.
-        if (mNetWorkStatusChecker == null && m_srcVideo != null)
+        if (mNetWorkStatusChecker == null)
         {
             if (GameObject.Find("RunTime") && GameObject.Find("RunTime").GetComponent<NetWorkStatusChecker>())
             {

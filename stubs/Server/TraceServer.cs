@@ -1,6 +1,6 @@
 // Stand-in for the trace upload server (FenrelorEventConsts.HttpUrl, host upload.example): the probe
-// /test, the config text /getConfig (the file trace-config.cfg in the data folder) and /PushEncMsg,
-// whose messages it keeps, one a line, in the server's message file.
+// /test, the config text /getConfig (the file trace-config.cfg in the data folder, when newer than the
+// client's) and /PushEncMsg, whose messages it keeps, one a line, in the server's message file.
 using System.IO;
 using System.Net;
 using System.Text;
@@ -19,7 +19,13 @@ public static class TraceServer
         }
         else if (method == "GET" && path == "/getConfig")
         {
-            Answer(ctx, File.ReadAllText(Path.Combine(s.DataDir, "trace-config.cfg")));
+            // Only a config newer than the client's: its creation time ([General] HttpProxy, as the client reads
+            // it) against the client's createTime; else an empty body, "no newer config".
+            string config = File.ReadAllText(Path.Combine(s.DataDir, "trace-config.cfg"));
+            long createTime;
+            long.TryParse(ctx.Request.QueryString["createTime"], out createTime);
+            long configTime = long.Parse(SharpConfig.Configuration.LoadFromString(config)["General"]["HttpProxy"].StringValue);
+            Answer(ctx, configTime > createTime ? config : "");
         }
         else if (method == "POST" && path == "/PushEncMsg")
         {
