@@ -25,6 +25,7 @@ public static class Program
         reader.Start();
         while (!Host.Quitting)
         {
+            EngineLoop.RunFor(1f / 60);
             string command;
             if (commands.TryTake(out command))
             {
@@ -37,7 +38,6 @@ public static class Program
                     Console.WriteLine(command + ": " + e.GetType().Name + ": " + e.Message);
                 }
             }
-            EngineLoop.RunFor(1f / 60);
         }
     }
 }
