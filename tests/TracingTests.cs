@@ -62,6 +62,7 @@ public class TracingTests
         WaitFor(() => File.Exists(FenrelorEventConsts.ConfigFilePath)
             && Configuration.LoadFromFile(FenrelorEventConsts.ConfigFilePath)["General"]["TimerSlog"].StringValue == slot.ToString());
         Assert.Equal(slot, trace.fenrelorConfig.TimeSlot);
+        Assert.Equal(long.Parse(served["General"]["ConfigCreateTime"].StringValue), trace.fenrelorConfig.ConfigCreateTime);
         Assert.Equal(served["Listener"]["Level"].StringValue, trace.fenrelorConfig.mySwitch.Level.ToString());
 
         FenrelorEventTrace next = (FenrelorEventTrace)Activator.CreateInstance(typeof(FenrelorEventTrace), true);

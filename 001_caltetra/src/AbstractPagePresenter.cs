@@ -76,7 +76,10 @@ public abstract class AbstractPagePresenter<I> : BasePresenter, IPresenter, IPag
 			{
 				DoOnMainThread.Enqueue(delegate
 				{
-					mView.OnGetPage(pageNum, mPageList[pageNum]);
+					if (mView != null)
+					{
+						mView.OnGetPage(pageNum, mPageList[pageNum]);
+					}
 				});
 				// Removing the entry shifts the next one into index i, so i is not advanced here.
 				mPagesToGet.RemoveAt(i);

@@ -34,9 +34,15 @@ public abstract class AbstractPageView<P, I> : BaseView<P>, IView<IPagePresenter
     {
         // Registers this view as the target of page-flip input and refreshes the page counter;
         // OnPause undoes both.
-        ClickPanel.Instance.SetCurrPageSwither(this);
+        if (ClickPanel.Instance != null)
+        {
+            ClickPanel.Instance.SetCurrPageSwither(this);
+        }
         // Before a presenter exists the counter is shown with a page count of zero.
-        PageCount.Instance.ShowPage(true, this.mPresenter == null ? 0 : this.mPresenter.PageCount(), this.mCurrPageNum);
+        if (PageCount.Instance != null)
+        {
+            PageCount.Instance.ShowPage(true, this.mPresenter == null ? 0 : this.mPresenter.PageCount(), this.mCurrPageNum);
+        }
         if (ClickPanel.toDetail && PageCount.Instance != null)
         {
             PageCount.Instance.SetIsShow(false);

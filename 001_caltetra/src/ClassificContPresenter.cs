@@ -93,9 +93,9 @@ public class ClassificContPresenter : AbstractPagePresenter<VRVideo>, IPresenter
                 return;
             List<VRVideo> vVideoInfo = (List<VRVideo>)args[5];
             vContextData = (List<byte>)args[6];
-            // An empty page reports an error and stops paging, even if earlier pages already
-            // collected videos.
-            if (vVideoInfo.Count == 0)
+            // An empty page reports an error and stops paging, unless earlier pages already
+            // collected videos: then it ends paging like a last page.
+            if (vVideoInfo.Count == 0 && allSelfSupportVRVideoList.Count == 0)
             {
                 DoOnMainThread.Enqueue(() =>
                 {
@@ -120,7 +120,7 @@ public class ClassificContPresenter : AbstractPagePresenter<VRVideo>, IPresenter
 
             // Loads the next page recursively, and the self-built list grows across calls.
             // mTotalNum is set only after the last page.
-            if (mHasNext)
+            if (mHasNext && vVideoInfo.Count > 0)
             {
                 LoadData();
             }

@@ -58,13 +58,15 @@ public class ClassificationPresenter : IPresenter, ClassificationContract.Presen
         {
             DoOnMainThread.Enqueue(() =>
             {
-                mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+                if (mView != null)
+                    mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
             });
             return;
         }
         DoOnMainThread.Enqueue(() =>
         {
-            mView.OnDataLoaded(datas);
+            if (mView != null)
+                mView.OnDataLoaded(datas);
         });
 
 
@@ -80,8 +82,7 @@ public class ClassificationPresenter : IPresenter, ClassificationContract.Presen
     {
         EventManager.Remove(PCBrowserEventType.OnVRNavigationDataLoaded, OnNavigationDataLoaded);
 
-        // After detach, mView is null. A response still queued for the main thread would then
-        // dereference null.
+        // After detach, mView is null, and a response still queued for the main thread is dropped.
         mView = null;
     }
 

@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 /// <summary>
-/// Builds one child page per category and switches them by tab; pages holds at most 20, so more
-/// categories overflow the array.
+/// Builds one child page per category and switches them by tab; pages holds one slot per category.
 /// </summary>
 public class CreateClassificationPanel : ContextMono, ITabSelectListener{
 	private	int			mSelectedCateId = UserRuntimeData.ALL_VIDEO_CATEID;
@@ -46,7 +45,9 @@ public class CreateClassificationPanel : ContextMono, ITabSelectListener{
 	}
 	
 	private void UnRegisterEvent() {
-		mNetWorkStatusChecker.netWorkStatusEventHandler -= NetWorkStatusChange;
+		if(mNetWorkStatusChecker != null){
+			mNetWorkStatusChecker.netWorkStatusEventHandler -= NetWorkStatusChange;
+		}
 	}
 	
 	/// <summary>
@@ -113,7 +114,7 @@ public class CreateClassificationPanel : ContextMono, ITabSelectListener{
 	}
 	
 	public void OnTabSelected(int index){ 
-		// pages.Count() is always 20, so an index past the created pages reaches a null slot.
+		// An index past the created pages shows no page.
 		if(mSelectedIndex >= 0 && mSelectedIndex < pages.Count()){
 			pages[mSelectedIndex].SetActive(false);
 		}
@@ -132,6 +133,7 @@ public class CreateClassificationPanel : ContextMono, ITabSelectListener{
 		}
 		transform.DetachChildren ();
 
+		pages = new GameObject[title.Count];
 		for (int i = 0; i < title.Count; i++) {			
 			GameObject objectInstance = UIResourceLoader.getTypeImage (UIResourceType.ClassificationchildPanel);
 			objectInstance.transform.SetParent(transform);
@@ -216,5 +218,7 @@ public class CreateClassificationPanel : ContextMono, ITabSelectListener{
 	}
 
 	void OnDestroy(){
+		UnRegisterEvent();
+		EventManager.Remove (PCBrowserEventType.OnVRClassificationTitleCreate, OnClassificationTitleCreate);
 	}
 }

@@ -18,11 +18,10 @@ public class DataHalper
 	public static  T ParseFile <T>(string path)
 	{
 		XmlSerializer serializer = new XmlSerializer( typeof( T));
-		FileStream stream = new FileStream( path, FileMode.Open);
+		using FileStream stream = new FileStream( path, FileMode.Open);
 		XmlReaderSettings settings = new XmlReaderSettings();
 		// A null XmlResolver stops external entities and DTDs from being fetched while reading.
 		settings.XmlResolver = null;
-		// If deserialization throws, the stream is not closed.
 		T item = (T)serializer.Deserialize( XmlReader.Create( stream, settings));
 		stream.Close();
 		return item;

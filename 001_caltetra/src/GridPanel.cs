@@ -48,9 +48,11 @@ public class GridPanel : UILayout {
                 gridItem.height = posY - bottomY;
                 for(int x = 0; x < gridItem.expandRow; x ++) {
                     for(int y = 0; y < gridItem.expandColumn; y ++) {
-                        // Marks every covered cell as used; a span reaching past the last row or
-                        // column indexes outside state or wraps into the next row.
-                        state[y + column + (x + row)*columnCount] = true;
+                        // Marks every covered cell as used; the part of a span past the last row or
+                        // column covers no cell.
+                        if(x + row < rowCount && y + column < columnCount) {
+                            state[y + column + (x + row)*columnCount] = true;
+                        }
                     }
                 }
             } else {

@@ -73,29 +73,29 @@ public class LoadPanelData : MonoBehaviour {
 
 		foreach(SecurityElement e in se.Children)
 		{
-			// Add throws on a duplicate key, so a second UIPanel element or a second Awake fails;
-			// unparsable values are stored as 0.
+			// A second UIPanel element or a second Awake replaces the values; unparsable values are
+			// stored as 0.
 			if(e.Tag == "UIPanel")
 			{
 				value = e.Attribute("BackDistance");
 				if(value != null){
 					float backDistance;
 					stringToFloat(value, out backDistance);
-					uiPanelList.Add("BackDistance", backDistance);
+					uiPanelList["BackDistance"] = backDistance;
 				}
 				 
 				value = e.Attribute("ScaleNarrow");
 				if(value != null){
 					float narrowDegree;					
 					stringToFloat(value, out narrowDegree);
-					uiPanelList.Add("ScaleNarrow", narrowDegree);
+					uiPanelList["ScaleNarrow"] = narrowDegree;
 				}
 
 				value = e.Attribute("ScaleExpand");
 				if(value != null){
 					float expandDegree;					
 					stringToFloat(value, out expandDegree);
-					uiPanelList.Add("ScaleExpand", expandDegree);
+					uiPanelList["ScaleExpand"] = expandDegree;
 				}
 			}
 		}

@@ -18,7 +18,7 @@ public partial class LocalVideoThumbnailGenerater
     {
         FileInfo fileInfo = new FileInfo(localfilePath);
         string thumbnailFileName = Path.Combine(mIsDefaultPath ? LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR : Path.Combine(fileInfo.Directory.FullName, "VideoThumbnail"),
-            fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg");
+            Path.GetFileNameWithoutExtension(fileInfo.Name) + ".jpg");
         string frameFileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
         try
         {

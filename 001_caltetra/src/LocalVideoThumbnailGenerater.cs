@@ -53,19 +53,18 @@ public partial class LocalVideoThumbnailGenerater
         string LocalVideoThumbnailFilePath = string.Empty;
 
         FileInfo fileInfo = new FileInfo(localVideoFilePath);
-        // Only the last extension is stripped, so "clip.v1.mp4" maps to "clip.v1.jpg". A file name
-        // without a dot makes LastIndexOf return -1, and Remove then throws
-        // ArgumentOutOfRangeException.
-        string thumbnailFileName = Path.Combine(LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR, fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg");
+        // Only the last extension is stripped, so "clip.v1.mp4" maps to "clip.v1.jpg"; a name
+        // without a dot keeps its whole name.
+        string thumbnailFileName = Path.Combine(LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR, Path.GetFileNameWithoutExtension(fileInfo.Name) + ".jpg");
 
         if (mIsDefaultPath)
         {
-            thumbnailFileName = Path.Combine(LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR, fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg");
+            thumbnailFileName = Path.Combine(LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR, Path.GetFileNameWithoutExtension(fileInfo.Name) + ".jpg");
         }
         else {
             // The non-default layout keeps thumbnails in a "VideoThumbnail" subfolder next to the
             // video.
-            thumbnailFileName = Path.Combine(fileInfo.Directory.FullName, "VideoThumbnail", fileInfo.Name.Remove(fileInfo.Name.LastIndexOf(".")) + ".jpg");
+            thumbnailFileName = Path.Combine(fileInfo.Directory.FullName, "VideoThumbnail", Path.GetFileNameWithoutExtension(fileInfo.Name) + ".jpg");
         }
         
         FileInfo thumbnailFileInfo = new FileInfo(thumbnailFileName);

@@ -53,7 +53,10 @@ public class TitleClassificationView : BaseView<ClassificationContract.Presenter
 
     private void UnRegisterEvent()
     {
-        mNetWorkStatusChecker.netWorkStatusEventHandler -= NetWorkStatusChange;
+        if (mNetWorkStatusChecker != null)
+        {
+            mNetWorkStatusChecker.netWorkStatusEventHandler -= NetWorkStatusChange;
+        }
     }
 
     /// <summary>

@@ -54,6 +54,7 @@ public class TopicCollectionPresenter : AbstractPagePresenter<VRVideoTopicInfo>,
     {
         // The array is positional: [0] result code, [1] has-next, [2] first-page flag, [3] total,
         // [4] topics. The resolver always sends false at [2].
+        isLoading = false;
         int eRet = (int)args[0];//获取返回int码
         mHasNext = (bool)args[1];
         isFirstPage = (bool)args[2];

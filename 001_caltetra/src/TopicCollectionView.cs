@@ -38,7 +38,10 @@ public class TopicCollectionView : AbstractPageView<TopicCollectionContract.Pres
 
     private void UnRegisterEvent()
     {
-        mNetWorkStatusChecker.netWorkStatusEventHandler -= NetWorkStatusChange;
+        if (mNetWorkStatusChecker != null)
+        {
+            mNetWorkStatusChecker.netWorkStatusEventHandler -= NetWorkStatusChange;
+        }
     }
 
     private void NetWorkStatusChange(object sender, NetWorkStatusEventArgs e)

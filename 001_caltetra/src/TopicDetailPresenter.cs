@@ -152,9 +152,9 @@ public class TopicDetailPresenter : AbstractPagePresenter<VRVideo>, IPresenter, 
     private void UpdateSelfSupportVideo()
     {
         mTotalNum = allSelfSupportVRVideoList.Count;
-        // This header refresh calls the view directly, not through the main-thread queue, so it
-        // runs on whatever thread delivered the event.
-        if (mView != null) { (mView as TopicDetailView).RefreshTopicHeaderInfo(mTotalNum); }
+        // The header refresh goes through the main-thread queue, as the event may arrive on
+        // another thread.
+        DoOnMainThread.Enqueue(() => { if (mView != null) { (mView as TopicDetailView).RefreshTopicHeaderInfo(mTotalNum); } });
         // If no self-built videos exist after the last page, an error is shown and paging is
         // skipped.
         if (mTotalNum == 0)

@@ -64,10 +64,9 @@ public class UILayout : UIItem {
 
     public void AddChildren(List<GameObject> children) {
         foreach(GameObject c in children) {
-			if(c.transform.parent == this.transform)
+			if(c.transform.parent == this.transform && c.GetComponent<UIItem>() != null)
 			{
-				// Objects parented elsewhere are skipped; an object with no UIItem adds a null
-				// entry.
+				// Objects parented elsewhere or with no UIItem are skipped.
 				directChildern.Add(c.GetComponent<UIItem>()); 
 			}
         }

@@ -93,12 +93,14 @@ public class UIResourceManager : MonoBehaviour
 			currentPage--;
 			int perContentIndex = prePageImageIndex - pageImageNumbers;
 
+			nextPageImageIndex = curPageImageIndex;
 			curPageImageIndex = prePageImageIndex;
 			prePageImageIndex = perContentIndex;
 		}
 		else if(prePageImageIndex <=0 && prePageImageIndex > -pageImageNumbers)   //参数小于图片张数，正好还是第一页，需要与第一个图片张数制作一样
 		{
 			Logger.Log ("prePageImageIndex == 0");
+			nextPageImageIndex = curPageImageIndex;
 			curPageImageIndex = 0;
 			prePageImageIndex = 0;
 		}

@@ -108,7 +108,10 @@ public class VideoDetailPanel : UIPanel, IView<VideoDetailContract.Presenter>, V
 
     private void UnRegisterEvent()
     {
-        mNetWorkStatusChecker.netWorkStatusEventHandler -= NetWorkStatusChange;
+        if (mNetWorkStatusChecker != null)
+        {
+            mNetWorkStatusChecker.netWorkStatusEventHandler -= NetWorkStatusChange;
+        }
     }
 
     private void NetWorkStatusChange(object sender, NetWorkStatusEventArgs e)
@@ -170,8 +173,8 @@ public class VideoDetailPanel : UIPanel, IView<VideoDetailContract.Presenter>, V
 					Back();
 				}
 			}
-			// GetKey, not GetKeyDown, so holding Return calls play on every frame.
-			if (Input.GetKey (KeyCode.Return)) {
+			// GetKeyDown, so holding Return calls play once.
+			if (Input.GetKeyDown (KeyCode.Return)) {
 				OnPlayButtonClick ();
 			}
 		}

@@ -51,13 +51,23 @@ public class VideoDetailPresenter : BasePresenter, IPresenter,VideoDetailContrac
     /// <param name="args">Arguments.</param>
     public void OnVRVideoDetailLoaded(params System.Object[] args)
     {
-        // args is [result code, video]. The result code is not checked, so the view receives
-        // whatever video came back.
+        // args is [result code, video]. A failed result shows the error page instead of a video.
+        isLoading = false;
         int eRet = (int)args[0];
         VRVideo videoInfo = (VRVideo)args[1];
+        if (eRet != (int)ErrorCode.EC_SUCCESS)
+        {
+            DoOnMainThread.Enqueue(() =>
+            {
+                if (mView != null)
+                    mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+            });
+            return;
+        }
         DoOnMainThread.Enqueue(() =>
         {
-            mView.OnVideoDetailLoaded(videoInfo);
+            if (mView != null)
+                mView.OnVideoDetailLoaded(videoInfo);
         });
     }
 

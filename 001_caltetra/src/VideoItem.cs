@@ -45,8 +45,8 @@ public class VideoItem : MonoBehaviour {
 	private bool mIsAlreadyOnlineVideoExposure = false;
 
 	/// <summary>
-	/// Both lookups may fail; the play path checks the network checker, but Update uses the trace
-	/// manager without a check.
+	/// Both lookups may fail; the play path checks the network checker, and Update the trace
+	/// manager.
 	/// </summary>
 	void Start () {
 
@@ -92,7 +92,9 @@ public class VideoItem : MonoBehaviour {
 	/// </summary>
 	void Update(){
 		if(mIsInCurrentPage() == true && !mIsAlreadyOnlineVideoExposure){
-			mTraceManager.OnlineVideoExposure(mVideoData.iId, mVideoData.sName);
+			if(mTraceManager != null){
+				mTraceManager.OnlineVideoExposure(mVideoData.iId, mVideoData.sName);
+			}
 			mIsAlreadyOnlineVideoExposure = true;
 		}
 	}

@@ -30,7 +30,10 @@ public class VideoRecommendView : AbstractPageView<RecommendContract.Presenter, 
 
     private void UnRegisterEvent()
     {
-        mNetWorkStatusChecker.netWorkStatusEventHandler -= NetWorkStatusChange;
+        if (mNetWorkStatusChecker != null)
+        {
+            mNetWorkStatusChecker.netWorkStatusEventHandler -= NetWorkStatusChange;
+        }
     }
 
     private void NetWorkStatusChange(object sender, NetWorkStatusEventArgs e)

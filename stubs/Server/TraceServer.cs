@@ -19,12 +19,12 @@ public static class TraceServer
         }
         else if (method == "GET" && path == "/getConfig")
         {
-            // Only a config newer than the client's: its creation time ([General] HttpProxy, as the client reads
+            // Only a config newer than the client's: its creation time ([General] ConfigCreateTime, as the client reads
             // it) against the client's createTime; else an empty body, "no newer config".
             string config = File.ReadAllText(Path.Combine(s.DataDir, "trace-config.cfg"));
             long createTime;
             long.TryParse(ctx.Request.QueryString["createTime"], out createTime);
-            long configTime = long.Parse(SharpConfig.Configuration.LoadFromString(config)["General"]["HttpProxy"].StringValue);
+            long configTime = long.Parse(SharpConfig.Configuration.LoadFromString(config)["General"]["ConfigCreateTime"].StringValue);
             Answer(ctx, configTime > createTime ? config : "");
         }
         else if (method == "POST" && path == "/PushEncMsg")

@@ -13,8 +13,8 @@ namespace SyvoNex
             
         } = "MyConfig.cfg";
         public readonly static String DirectoryPath= System.Environment.CurrentDirectory+ @"/"+ Process.GetCurrentProcess().ProcessName + "_Data/cachedata";
-        internal static String LogFilePath = DirectoryPath + "\\SelneTraLog.Log";
-        internal static String LocalReportFile = DirectoryPath + "\\LocalDataReport.txt";
+        internal static String LogFilePath = DirectoryPath + "/SelneTraLog.Log";
+        internal static String LocalReportFile = DirectoryPath + "/LocalDataReport.txt";
         public readonly static String LocalCacheSuffix = ".FenrelorData";
         
         public readonly static int MaxQueueCout = 100;

@@ -196,7 +196,7 @@ namespace SyvoNex
         {
             FenrelorConfig newCfg = new FenrelorConfig();
             
-            newCfg.ConfigCreateTime = Int64.Parse( cfg["General"]["HttpProxy"].StringValue);
+            newCfg.ConfigCreateTime = Int64.Parse( cfg["General"]["ConfigCreateTime"].StringValue);
             newCfg.TimeSlot = cfg["General"]["TimerSlog"].IntValue;
 
             Type myListenerType = System.Type.GetType(cfg["Listener"]["type"].StringValue, true);
@@ -296,7 +296,7 @@ namespace SyvoNex
             }
             catch
             {
-                
+                rp.Close();
                 return null;
             }
             if (configStr==null || configStr.Length==0)

@@ -44,6 +44,9 @@ namespace SyvoNex{
 	                                    TraceEventType eventType, int id,
 	                                    string format, params object[] args)
 	    {
+	        if (Filter != null)
+	            if (!Filter.ShouldTrace(eventCache, source, eventType, id, format, args, null, null))
+	                return;
 	        
 	        Dictionary<string, object> logDic = new Dictionary<string, object>();
 
@@ -62,6 +65,9 @@ namespace SyvoNex{
 	    public override void TraceEvent(TraceEventCache eventCache, string source, TraceEventType eventType,
 	                                    int id, string message)
 	    {
+	        if (Filter != null)
+	            if (!Filter.ShouldTrace(eventCache, source, eventType, id, message, null, null, null))
+	                return;
 
 	        Dictionary<string, object> logDic = new Dictionary<string, object>();
 

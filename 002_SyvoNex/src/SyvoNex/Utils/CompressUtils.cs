@@ -118,9 +118,8 @@ namespace SyvoNex.Utils
                 return;
             }
             StringBuilder sb = new StringBuilder();
-            // With isDelete, the source file is deleted as soon as it has been read, before the
-            // compressed copy is written.
-            List<String> allList = FileUtils.ReadLines(inputFile, isDelete);
+            // With isDelete, the source file is deleted once the compressed copy is written.
+            List<String> allList = FileUtils.ReadLines(inputFile);
             foreach (string temp in allList)
             {
                 // Empty lines are dropped and each kept line ends with "\n". No lines at all
@@ -135,10 +134,14 @@ namespace SyvoNex.Utils
 
 
             // FileMode.Create overwrites any existing output file.
-            BinaryWriter bw = new BinaryWriter(new FileStream(outputFile, FileMode.Create));
+            using BinaryWriter bw = new BinaryWriter(new FileStream(outputFile, FileMode.Create));
 
             bw.Write(tarBytes, 0, tarBytes.Length);
             bw.Close();
+            if (isDelete)
+            {
+                File.Delete(inputFile);
+            }
         }
     }
 }
