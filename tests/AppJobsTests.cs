@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
-using SyvoNex;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -37,20 +36,12 @@ public class AppJobsTests
     [Fact]
     public void J15_ExposuresClicksAndPlaysGoIntoTheTraceCache()
     {
-        string user = FenrelorEventTrace._instance.UserID, id = Guid.NewGuid().ToString("N");
-        MediaPlayerControlPanel panel;
-        List<JsonElement> cached;
-        // Holding the cache file's lock keeps the upload thread from taking the events meanwhile; a user id tells
-        // this session's events from earlier ones.
-        lock (LockObjects.fileLock)
+        MediaPlayerControlPanel panel = null;
+        List<JsonElement> cached = TracingTests.CachedDuring(() =>
         {
-            FenrelorEventTrace._instance.UserID = id;
             Host.BuildScene();
             panel = PlayFirstVideo();
-            FenrelorEventTrace._instance.UserID = user;
-            cached = TracingTests.Events(Directory.GetFiles(FenrelorEventConsts.DirectoryPath, "*.FenrelorData").SelectMany(TracingTests.Lines))
-                .Where(e => e.GetProperty("userID").ToString() == id).ToList();
-        }
+        });
         Assert.Contains(cached, e => TracingTests.Name(e) == "OneGameStats");
         Assert.Contains(cached, e => TracingTests.Name(e) == "OnlineVideoExposure");
         Assert.Contains(cached, e => TracingTests.Name(e) == "TopicExposure");

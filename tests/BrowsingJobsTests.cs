@@ -2,11 +2,9 @@
 // pages show. A paged view's current page is its child 2.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.Json;
-using SyvoNex;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -126,22 +124,16 @@ public class BrowsingJobsTests
         Open(UIResourceType.VideoDetail, JumpUtil.KEY_VIDOE_ID, 1023);
         Until(() => Host.Texts(VideoDetail).FirstOrDefault() == "太空漫游");
 
-        // Return held for three frames plays once: one click traced, under a user id of this test's.
-        string user = FenrelorEventTrace._instance.UserID, id = Guid.NewGuid().ToString("N");
-        List<JsonElement> cached;
-        lock (LockObjects.fileLock)
+        // Return held for three frames plays once: one click traced.
+        List<JsonElement> cached = TracingTests.CachedDuring(() =>
         {
-            FenrelorEventTrace._instance.UserID = id;
             Input.PressKey(KeyCode.Return);
             Input.SetKey(KeyCode.Return, true);
             EngineLoop.RunFrame();
             EngineLoop.RunFrame();
             EngineLoop.RunFrame();
             Input.SetKey(KeyCode.Return, false);
-            FenrelorEventTrace._instance.UserID = user;
-            cached = TracingTests.Events(Directory.GetFiles(FenrelorEventConsts.DirectoryPath, "*.FenrelorData").SelectMany(TracingTests.Lines))
-                .Where(e => e.GetProperty("userID").ToString() == id).ToList();
-        }
+        });
         Assert.Single(cached, e => TracingTests.Name(e) == "OnlineVideoDetailButtonClick");
     }
 

@@ -158,6 +158,24 @@ public class TracingTests
         }
     }
 
+    /// <summary>
+    /// The events that action caches, told from earlier ones by a user id of their own; holding the cache file's lock
+    /// keeps the upload thread from taking them meanwhile.
+    /// </summary>
+    internal static List<JsonElement> CachedDuring(Action action)
+    {
+        FenrelorEventTrace trace = FenrelorEventTrace._instance;
+        string user = trace.UserID, id = Guid.NewGuid().ToString("N");
+        lock (LockObjects.fileLock)
+        {
+            trace.UserID = id;
+            action();
+            trace.UserID = user;
+            return Events(Directory.GetFiles(FenrelorEventConsts.DirectoryPath, "*.FenrelorData").SelectMany(Lines))
+                .Where(e => e.GetProperty("userID").ToString() == id).ToList();
+        }
+    }
+
     /// <summary>The events of the messages: Base64 of AES with the library's key, of JSON.</summary>
     internal static List<JsonElement> Events(IEnumerable<string> messages)
     {
