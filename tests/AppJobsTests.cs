@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using SyvoNex;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -71,7 +72,7 @@ public class AppJobsTests
         }
         server.Stop();
         List<JsonElement> sent = TracingTests.Events(TracingTests.Lines(server.MessageFile));
-        List<JsonElement> cached = TracingTests.Events(Directory.GetFiles(cwd, "*.FenrelorData", SearchOption.AllDirectories).SelectMany(TracingTests.Lines));
+        List<JsonElement> cached = TracingTests.Events(Directory.GetFiles(cwd, "*" + FenrelorEventConsts.LocalCacheSuffix, SearchOption.AllDirectories).SelectMany(TracingTests.Lines));
         Directory.Delete(cwd, true);
 
         Assert.Contains(sent, e => TracingTests.Name(e) == "OneGameStats");

@@ -34,7 +34,7 @@ public class TracingTests
             trace.TrackCount("Count" + id);
             trace.TrackCount("Count" + id, 2);
             trace.EndCount("Count" + id);
-            cached = Events(Directory.GetFiles(FenrelorEventConsts.DirectoryPath, "*.FenrelorData").SelectMany(Lines));
+            cached = Events(Directory.GetFiles(FenrelorEventConsts.DirectoryPath, "*" + FenrelorEventConsts.LocalCacheSuffix).SelectMany(Lines));
         }
         Assert.Contains(cached, e => Name(e) == "$DevInfo" && Props(e).GetProperty("deviceName").GetString() == Environment.MachineName);
         Assert.Equal(7, Props(cached.Single(e => Name(e) == "Track" + id)).GetProperty("value").GetInt32());
@@ -171,7 +171,7 @@ public class TracingTests
             trace.UserID = id;
             action();
             trace.UserID = user;
-            return Events(Directory.GetFiles(FenrelorEventConsts.DirectoryPath, "*.FenrelorData").SelectMany(Lines))
+            return Events(Directory.GetFiles(FenrelorEventConsts.DirectoryPath, "*" + FenrelorEventConsts.LocalCacheSuffix).SelectMany(Lines))
                 .Where(e => e.GetProperty("userID").ToString() == id).ToList();
         }
     }
@@ -228,7 +228,7 @@ public class TracingDemoTests : IDisposable
 
     private List<string> Cached()
     {
-        return Directory.GetFiles(cwd, "*.FenrelorData", SearchOption.AllDirectories).SelectMany(TracingTests.Lines).ToList();
+        return Directory.GetFiles(cwd, "*" + FenrelorEventConsts.LocalCacheSuffix, SearchOption.AllDirectories).SelectMany(TracingTests.Lines).ToList();
     }
 
     /// <summary>Runs the demo in the test's folder; what its server received, if it had one.</summary>
