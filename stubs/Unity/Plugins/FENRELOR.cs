@@ -1,5 +1,5 @@
 // Stand-in for the FENRELOR pointer components (a VRTK-derived controller toolkit; the repo's
-// 001_caltetra/src/FENRELOR holds only its UI pointer event args). Fenrelor_SimplePointer is a
+// Caltetra/src/FENRELOR holds only its UI pointer event args). Fenrelor_SimplePointer is a
 // VRTK destination marker, so the control panel takes a controller that has only this pointer.
 // It reports the object the host points it at, and its tip sits at the hit point.
 using UnityEngine;

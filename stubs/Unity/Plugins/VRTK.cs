@@ -1,5 +1,5 @@
 // Stand-in for the VRTK components the code uses (a VR controller toolkit; the repo's
-// 001_caltetra/src/VRTK holds only its event args and delegates). A pointer reports the object the
+// Caltetra/src/VRTK holds only its event args and delegates). A pointer reports the object the
 // host points it at (PointAt); the controller raises TouchpadPressed when the host presses it
 // (PressTouchpad).
 using UnityEngine;
