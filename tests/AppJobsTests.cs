@@ -1,4 +1,4 @@
-// The app's tracing, the desktop controller and gaze, the image tiles and the scene helpers (J15-J18), from the
+// The app's tracing, the desktop controller and gaze, the image tiles and the scene helpers, from the
 // host's scene.
 using System;
 using System.Collections.Generic;
@@ -35,7 +35,7 @@ public class AppJobsTests
     }
 
     [Fact]
-    public void J15_ExposuresClicksAndPlaysGoIntoTheTraceCache()
+    public void ExposuresClicksAndPlaysGoIntoTheTraceCache()
     {
         MediaPlayerControlPanel panel = null;
         List<JsonElement> cached = TracingTests.CachedDuring(() =>
@@ -53,7 +53,7 @@ public class AppJobsTests
     }
 
     [Fact]
-    public void J15_AHostRunSendsItsStartToTheServerAndCachesItsQuitForTheNextRun()
+    public void AHostRunSendsItsStartToTheServerAndCachesItsQuitForTheNextRun()
     {
         string cwd = Directory.CreateTempSubdirectory("hostquit").FullName;
         StandInServer server = new StandInServer(StandInServer.FreePort(), null, Path.Combine(cwd, "messages.txt"));
@@ -81,7 +81,7 @@ public class AppJobsTests
     }
 
     [Fact]
-    public void J16_TheMouseTurnsThePointerKeysAndButtonsActAndTheGazeReticleFills()
+    public void TheMouseTurnsThePointerKeysAndButtonsActAndTheGazeReticleFills()
     {
         Host.BuildScene();
         Input.SetMousePosition(new Vector3(1160, 540, 0));
@@ -131,7 +131,7 @@ public class AppJobsTests
     }
 
     [Fact]
-    public void J17_TheImageTilesShowTheImagesTheyLoad()
+    public void TheImageTilesShowTheImagesTheyLoad()
     {
         Host.BuildScene();
         EngineLoop.RunFrame();
@@ -147,7 +147,7 @@ public class AppJobsTests
     }
 
     [Fact]
-    public void J18_HelpersDoTheirPartInTheScene()
+    public void HelpersDoTheirPartInTheScene()
     {
         Host.BuildScene();
         Assert.Equal(500f, LoadPanelData.uiPanelList["BackDistance"]);

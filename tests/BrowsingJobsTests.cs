@@ -1,4 +1,4 @@
-// The browsing jobs (J1-J9), run from the host's scene on the server stand-in's catalogue: what the
+// The browsing jobs, run from the host's scene on the server stand-in's catalogue: what the
 // pages show. A paged view's current page is its child 2.
 using System;
 using System.Collections.Generic;
@@ -21,7 +21,7 @@ public class BrowsingJobsTests
     private const string VideoDetail = "Menu/UICenter/VideoDetail(Clone)";
 
     [Fact]
-    public void J1_TheStartSelectsTheRecommendTabOnTheNetwork()
+    public void TheStartSelectsTheRecommendTabOnTheNetwork()
     {
         Start(-1, Recommend);
         Assert.Equal(NetWorkState.WIFI_NETWORK, Host.Get<NetWorkStatusChecker>("RunTime").mCurrentNetWorkStatus);
@@ -30,7 +30,7 @@ public class BrowsingJobsTests
     }
 
     [Fact]
-    public void J2_EachMainTabShowsItsPageAndOnlyCategoriesTheTitleBar()
+    public void EachMainTabShowsItsPageAndOnlyCategoriesTheTitleBar()
     {
         Start(-1, Recommend);
         string[] pages = { Recommend, Topics, Categories, Pages + "LocalPanel" };
@@ -43,7 +43,7 @@ public class BrowsingJobsTests
     }
 
     [Fact]
-    public void J3_RecommendationsShowSelfBuiltVideosFirstThenTopics11Then12APage()
+    public void RecommendationsShowSelfBuiltVideosFirstThenTopics11Then12APage()
     {
         Assert.Equal(new[] { "冰岛极光", "高空跳伞", "交响音乐会", "太空漫游", "雪山日出", "冲浪时刻", "摇滚现场", "深海奇遇", "极地之旅", "极限挑战", "音乐现场" },
             Start(-1, Recommend));
@@ -51,7 +51,7 @@ public class BrowsingJobsTests
     }
 
     [Fact]
-    public void J4_PagesFlipWithThePageCount()
+    public void PagesFlipWithThePageCount()
     {
         Start(-1, Recommend);
         Flip("OnNextClick", "2 / 3");
@@ -66,7 +66,7 @@ public class BrowsingJobsTests
     }
 
     [Fact]
-    public void J5_TopicsShowNineAPage()
+    public void TopicsShowNineAPage()
     {
         Assert.Equal(new[] { "极地之旅", "山川湖海", "极限挑战", "速度与激情", "音乐现场", "舞台艺术", "奇幻动画", "未来世界", "夜色城市" }, Start(1, Topics));
         Assert.Equal(new[] { "水下世界", "周末精选", "新片速递" }, Host.Texts(Topics + "/Page2"));
@@ -74,7 +74,7 @@ public class BrowsingJobsTests
     }
 
     [Fact]
-    public void J6_ATopicShowsItsHeaderAndSelfBuiltVideosByObjectOrIdAndBackReturns()
+    public void ATopicShowsItsHeaderAndSelfBuiltVideosByObjectOrIdAndBackReturns()
     {
         Start(1, Topics);
         string[] shown = { "极地之旅", "2个视频", "极地之旅：编辑精选的全景视频合集，带你走进不同的世界。", "冰岛极光", "雪山日出" };
@@ -88,7 +88,7 @@ public class BrowsingJobsTests
     }
 
     [Fact]
-    public void J7_TheCategoryTabsComeFromTheServerAndPAndADigitPicksOne()
+    public void TheCategoryTabsComeFromTheServerAndPAndADigitPicksOne()
     {
         Assert.Equal(12, Start(2, Categories + "/#0").Count);
         Assert.Equal(new[] { "全部", "风光", "运动", "演出", "动画" }, Host.Texts("Menu/UICenter/MainPage/TitlePanel"));
@@ -98,7 +98,7 @@ public class BrowsingJobsTests
     }
 
     [Fact]
-    public void J8_ACategoryShowsItsSelfBuiltVideos12APage()
+    public void ACategoryShowsItsSelfBuiltVideos12APage()
     {
         Start(2, Categories + "/#0");
         Assert.Equal("1 / 3", PageCount());
@@ -110,7 +110,7 @@ public class BrowsingJobsTests
     }
 
     [Fact]
-    public void J9_AVideoShowsItsDetailByObjectOrIdAndBackspaceReturns()
+    public void AVideoShowsItsDetailByObjectOrIdAndBackspaceReturns()
     {
         Start(-1, Recommend);
         Host.Call(Recommend + "/#2/#0", "OnVideoImageClick");

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// JumpUtil's stack of panels (J6, J9, J13 rest on it), through the engine stand-in.
+// JumpUtil's stack of panels (the topic, video and file browser pages rest on it), through the engine stand-in.
 [Collection("Engine")]
 public class JumpUtilTests
 {

@@ -1,4 +1,4 @@
-// The rules the player (J10, J11) and the local videos (J12-J14) rest on: the quality choice, the
+// The rules the player and the local videos rest on: the quality choice, the
 // time labels, the folder listing and the thumbnails.
 using System;
 using System.Collections.Generic;

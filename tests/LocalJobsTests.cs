@@ -1,4 +1,4 @@
-// The local videos from the host's scene (J12-J14): the default folder's page, the file browser and the thumbnails,
+// The local videos from the host's scene: the default folder's page, the file browser and the thumbnails,
 // on temp folders of copies of one short video made with ffmpeg.
 using System;
 using System.Diagnostics;
@@ -77,7 +77,7 @@ public class LocalJobsTests : IClassFixture<LocalVideoFolders>
     }
 
     [Fact]
-    public void J12TheDefaultFolderShowsTwelveTilesAPageWithThumbnailsAndATileClickPlays()
+    public void TheDefaultFolderShowsTwelveTilesAPageWithThumbnailsAndATileClickPlays()
     {
         string[] names = Enumerable.Range(1, 13).Select(i => "v" + i.ToString("00")).ToArray();
         string dir = folders.Folder("default", names.Select(n => n + ".mp4").ToArray());
@@ -98,7 +98,7 @@ public class LocalJobsTests : IClassFixture<LocalVideoFolders>
     }
 
     [Fact]
-    public void J13TheBrowserOpensOnTheDrivesOrTheLastFolderMovesScrollsPlaysAndRemembers()
+    public void TheBrowserOpensOnTheDrivesOrTheLastFolderMovesScrollsPlaysAndRemembers()
     {
         string top = folders.Folder("top", "clip.mp4");
         string many = folders.Folder("top/many");
@@ -149,7 +149,7 @@ public class LocalJobsTests : IClassFixture<LocalVideoFolders>
     }
 
     [Fact]
-    public void J14ABrowsedVideoWithoutAThumbnailGetsAJpegThatItsTileShows()
+    public void ABrowsedVideoWithoutAThumbnailGetsAJpegThatItsTileShows()
     {
         string dir = folders.Folder("nothumb", "fresh.mp4");
         OpenLocalPage(folders.Folder("none14"));

@@ -1,4 +1,4 @@
-// Online playback (J10) and the player panel (J11), from the host's scene against the server stand-in: a play click,
+// Online playback and the player panel, from the host's scene against the server stand-in: a play click,
 // then what the panel's controls do to the player (the MediaPlayerCtrl stand-in) and what the panel shows.
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,7 +13,7 @@ public class PlaybackTests
     private MediaPlayerCtrl player;
 
     [Fact]
-    public void J10_APlayClickOnATileOrTheDetailPlaysTheVideoInTheSavedQuality()
+    public void APlayClickOnATileOrTheDetailPlaysTheVideoInTheSavedQuality()
     {
         Browse(60000);
         Host.Call(Tile("珊瑚礁潜水"), "OnPlayButtonClick");
@@ -33,7 +33,7 @@ public class PlaybackTests
     }
 
     [Fact]
-    public void J11_ThePanelPausesSeeksSetsTheVolumeSwitchesQualityAndGoesBack()
+    public void ThePanelPausesSeeksSetsTheVolumeSwitchesQualityAndGoesBack()
     {
         Browse(60000);
         Host.Call(Tile("珊瑚礁潜水"), "OnPlayButtonClick");

@@ -1,4 +1,4 @@
-// The protocol (J3-J10, data side): each request the pages send, built as PullDataManager builds it,
+// The protocol (data side): each request the pages send, built as PullDataManager builds it,
 // packed by ProtocolPackage, answered by the server stand-in through the proxy and decoded by its
 // DataResolver method into the EventManager event its page listens to; then the codec's rules.
 using System;

@@ -1,4 +1,4 @@
-// The tracing library's jobs (J19-J23) and the rules they rest on. The library is one process-wide
+// The tracing library's jobs and the rules they rest on. The library is one process-wide
 // singleton with its upload thread, so the tests tell their events apart by unique names.
 using System;
 using System.Collections.Generic;
@@ -21,7 +21,7 @@ public class TracingTests
     private readonly string id = Guid.NewGuid().ToString("N");
 
     [Fact]
-    public void J19_EventsGoEncryptedIntoTheCacheFile()
+    public void EventsGoEncryptedIntoTheCacheFile()
     {
         List<JsonElement> cached;
         // Holding the file lock keeps the upload thread from taking the cache file up meanwhile.
@@ -43,7 +43,7 @@ public class TracingTests
     }
 
     [Fact]
-    public void J20_CachedAndQueuedEventsAreUploaded()
+    public void CachedAndQueuedEventsAreUploaded()
     {
         DropBacklog();
         trace.Track("Cached" + id, null);
@@ -52,7 +52,7 @@ public class TracingTests
     }
 
     [Fact]
-    public void J21_ServedConfigIsAppliedSavedAndLoadedAtTheNextStart()
+    public void ServedConfigIsAppliedSavedAndLoadedAtTheNextStart()
     {
         Configuration served = Configuration.LoadFromFile(Path.Combine(ServerFixture.Server.DataDir, "trace-config.cfg"));
         int slot = served["General"]["TimerSlog"].IntValue;
@@ -71,7 +71,7 @@ public class TracingTests
     }
 
     [Fact]
-    public void J22_LogHelperTracesThroughTheConfiguredListener()
+    public void LogHelperTracesThroughTheConfiguredListener()
     {
         DropBacklog();
         LogHelper.LogInfo("info " + id);
@@ -205,7 +205,7 @@ public class TracingDemoTests : IDisposable
     }
 
     [Fact]
-    public void J23_TheDemoEndsWithEachEventSentOrCached()
+    public void TheDemoEndsWithEachEventSentOrCached()
     {
         List<string> sent = RunDemo(true);
         List<JsonElement> events = TracingTests.Events(sent.Concat(Cached()));
