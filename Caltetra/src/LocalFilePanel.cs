@@ -159,17 +159,17 @@ public class LocalFilePanel : UIPanel
 		}
 		mContentObj.transform.DetachChildren();
 
-		List<string> mAllLocalFile = new List<string>();
+		List<string> allLocalFiles = new List<string>();
 		//获取所有的文件
 		if(mLocalFileType == LocalVideoConstant.LocalFileType.Root){
-			mAllLocalFile = LocalVideoScanner.GetAllDrivers();
+			allLocalFiles = LocalVideoScanner.GetAllDrivers();
 		}
 		if (mLocalFileType == LocalVideoConstant.LocalFileType.Directory || mLocalFileType == LocalVideoConstant.LocalFileType.Disk)
 		{
-			mAllLocalFile = LocalVideoScanner.GetSubDirAndMediaFileAtSpecifyDir(mCurrentVideoData.filePath, false, false);
+			allLocalFiles = LocalVideoScanner.GetSubDirAndMediaFileAtSpecifyDir(mCurrentVideoData.filePath, false, false);
 		}
 
-		if (mAllLocalFile.Count == 0)
+		if (allLocalFiles.Count == 0)
 		{
 			if (mIsEmptyObj != null)
 			{
@@ -186,7 +186,7 @@ public class LocalFilePanel : UIPanel
 		}
 		//异步获取小图
 		Loom.RunAsync(() => {
-			foreach (string item in mAllLocalFile)
+			foreach (string item in allLocalFiles)
 			{
 				LocalVideoConstant.LocalFileType type = LocalVideoConstant.GetFileType(item);
 				if (type == LocalVideoConstant.LocalFileType.File)
@@ -202,9 +202,9 @@ public class LocalFilePanel : UIPanel
 
 
 		//根据获取的文件生产item
-		for (int i = 0; i < mAllLocalFile.Count; i++)
+		for (int i = 0; i < allLocalFiles.Count; i++)
 		{
-			LocalVideoConstant.LocalFileType type = LocalVideoConstant.GetFileType(mAllLocalFile[i]);
+			LocalVideoConstant.LocalFileType type = LocalVideoConstant.GetFileType(allLocalFiles[i]);
 			GameObject go = null;
 			switch (type)
 			{
@@ -219,14 +219,14 @@ public class LocalFilePanel : UIPanel
 				break;
 			}
 			LocalVideo video = new LocalVideo();
-			video.filePath = mAllLocalFile[i];
+			video.filePath = allLocalFiles[i];
 
 			if (go != null)
 			{
-				LocalFileItem uz = go.GetComponent<LocalFileItem>();
-				if (uz != null)
+				LocalFileItem fileItem = go.GetComponent<LocalFileItem>();
+				if (fileItem != null)
 				{
-					uz.SetData(video);
+					fileItem.SetData(video);
 				}
 				// Resets position, rotation and scale after reparenting, so the grid layout alone
 				// decides where each tile goes.
