@@ -55,12 +55,12 @@ public class LocalPresenter : AbstractPagePresenter<LocalVideo>, IPresenter, Loc
             return;
         }
 
-        this.mTotalNum = datas.Count;
-        this.mHasNext = false;
+        mTotalNum = datas.Count;
+        mHasNext = false;
         // Scheduling always uses first-page true, so each result replaces the pages outright.
-        this.SchedulePage(true, datas);
+        SchedulePage(true, datas);
 
-        this.DispatchData();
+        DispatchData();
     }
 
 
