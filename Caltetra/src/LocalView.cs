@@ -25,7 +25,7 @@ public class LocalView : AbstractPageView<LocalContract.Presenter, LocalVideo>, 
 		onVRLocalVideoData(localVideoJsonString);
 		mPresenter.GetPageAt(0);
 		mPresenter.GetPageAt(1);
-		PanelTransparent.SetTransparent(base.transform);
+		PanelTransparent.SetTransparent(transform);
 		InitComponent();
 	}
 
@@ -35,30 +35,30 @@ public class LocalView : AbstractPageView<LocalContract.Presenter, LocalVideo>, 
 
 	public override void OnGetPage(int pageNum, List<LocalVideo> items)
 	{
-		List<GameObject> list = new List<GameObject>();
+		List<GameObject> itemObjs = new List<GameObject>();
 		// Paths are copied out so the background task reads only this list.
-		List<string> results = new List<string>();
+		List<string> filePaths = new List<string>();
 		foreach (LocalVideo item in items)
 		{
-			GameObject uIResourceImage = UIResourceLoader.getTypeImage(UIResourceType.VideoLocalItem);
-			uIResourceImage.GetComponent<LocalVideoItem>().SetData(item);
-			list.Add(uIResourceImage);
-			results.Add(item.filePath);
+			GameObject itemObj = UIResourceLoader.getTypeImage(UIResourceType.VideoLocalItem);
+			itemObj.GetComponent<LocalVideoItem>().SetData(item);
+			itemObjs.Add(itemObj);
+			filePaths.Add(item.filePath);
 		}
 		// Thumbnails are made off the main thread, and the page is filled without waiting for
 		// them. Directories and files that already have a thumbnail are skipped.
 		Loom.RunAsync(delegate
 		{
-			for (int i = 0; i < results.Count; i++)
+			for (int i = 0; i < filePaths.Count; i++)
 			{
-				if (!LocalVideoScanner.IsDir(results[i]) && LocalVideoThumbnailGenerater.Instance.GetLocalVideoThumbnailFile(results[i], true).Equals(string.Empty))
+				if (!LocalVideoScanner.IsDir(filePaths[i]) && LocalVideoThumbnailGenerater.Instance.GetLocalVideoThumbnailFile(filePaths[i], true).Equals(string.Empty))
 				{
-					LocalVideoThumbnailGenerater.Instance.GenerateThumbnailByThread(results[i], true);
+					LocalVideoThumbnailGenerater.Instance.GenerateThumbnailByThread(filePaths[i], true);
 				}
 			}
 		});
-		SetPageContent(pageNum, list);
-		PanelChildTitleActive.SetTitleActive(base.transform);
+		SetPageContent(pageNum, itemObjs);
+		PanelChildTitleActive.SetTitleActive(transform);
 	}
 
 	public void onVRLocalVideoData(string data)
@@ -71,15 +71,15 @@ public class LocalView : AbstractPageView<LocalContract.Presenter, LocalVideo>, 
 	public void OnOpenLocalVideoImageClick()
 	{
 		LocalVideo localVideo = new LocalVideo();
-		string lAST_FILE_DIR = UserRuntimeData.LAST_FILE_DIR;
+		string lastFileDir = UserRuntimeData.LAST_FILE_DIR;
 		// The browser falls back to the root when the last directory is null, empty, missing or
 		// not a directory.
-		if (lAST_FILE_DIR != null && !lAST_FILE_DIR.Equals(string.Empty))
+		if (lastFileDir != null && !lastFileDir.Equals(string.Empty))
 		{
-			DirectoryInfo directoryInfo = new DirectoryInfo(lAST_FILE_DIR);
-			if (directoryInfo.Exists && LocalVideoScanner.IsDir(lAST_FILE_DIR))
+			DirectoryInfo directoryInfo = new DirectoryInfo(lastFileDir);
+			if (directoryInfo.Exists && LocalVideoScanner.IsDir(lastFileDir))
 			{
-				localVideo.filePath = lAST_FILE_DIR;
+				localVideo.filePath = lastFileDir;
 			}
 			else
 			{
@@ -95,7 +95,7 @@ public class LocalView : AbstractPageView<LocalContract.Presenter, LocalVideo>, 
 
 	public void OnOpenLocalVideoImagePointerEnter()
 	{
-		if (!(mOpenLocalVideoImageObj == null))
+		if (mOpenLocalVideoImageObj != null)
 		{
 			// Lifts the button 50 units toward negative Z over 0.4 s. The exit handler returns it
 			// to 0.
@@ -105,7 +105,7 @@ public class LocalView : AbstractPageView<LocalContract.Presenter, LocalVideo>, 
 
 	public void OnOpenLocalVideoImagePointerExit()
 	{
-		if (!(mOpenLocalVideoImageObj == null))
+		if (mOpenLocalVideoImageObj != null)
 		{
 			mOpenLocalVideoImageObj.transform.DOLocalMoveZ(0f, 0.4f);
 		}
@@ -113,13 +113,13 @@ public class LocalView : AbstractPageView<LocalContract.Presenter, LocalVideo>, 
 
 	private void Reset(int currentVideoIndex)
 	{
-		if (base.transform.GetChild(4) != null)
+		if (transform.GetChild(4) != null)
 		{
-			for (int i = 0; i < base.transform.GetChild(4).childCount; i++)
+			for (int i = 0; i < transform.GetChild(4).childCount; i++)
 			{
 				if (i != currentVideoIndex)
 				{
-					base.transform.GetChild(4).GetChild(i).GetComponent<LocalVideoItem>()
+					transform.GetChild(4).GetChild(i).GetComponent<LocalVideoItem>()
 						.OnVideoImagePointerExit();
 				}
 			}
