@@ -12,14 +12,14 @@ public class MainPageExchangeDetail : MonoBehaviour {
 	private bool narrawDetailPanel = false;
 	private bool narrawMainPagePanel = false;
 
-	private Vector3 vector3;
-	private Vector3 vv;
+	private Vector3 panelPosition;
+	private Vector3 mainPagePanelStartPos;
 
 	// Use this for initialization
 	void Start () {
 
 		// The main panel's starting position, restored when returning from details.
-		vv = MainPagePanel.transform.position;
+		mainPagePanelStartPos = MainPagePanel.transform.position;
 	
 	}
 
@@ -39,10 +39,10 @@ public class MainPageExchangeDetail : MonoBehaviour {
 			// its z keeps shrinking.
 			if(narrawDetailPanel)
 			{
-				vector3 = DetailPanel.transform.position;
-				vector3.z -= backDistance;
+				panelPosition = DetailPanel.transform.position;
+				panelPosition.z -= backDistance;
 				
-				DetailPanel.transform.position = vector3;
+				DetailPanel.transform.position = panelPosition;
 			}
 			
 			Debug.Log("MainPagePanel.z=" + MainPagePanel.transform.position.z + " DetailPanel.z=" + DetailPanel.transform.position.z);
@@ -72,8 +72,8 @@ public class MainPageExchangeDetail : MonoBehaviour {
 			size.z = 0.01f;
 			MainPagePanel.transform.localScale = size;
 
-			vector3 = vv;
-			MainPagePanel.transform.position = vector3;
+			panelPosition = mainPagePanelStartPos;
+			MainPagePanel.transform.position = panelPosition;
 
 		Debug.Log("MainPagePanel.z=" + MainPagePanel.transform.position.z + " DetailPanel.z=" + DetailPanel.transform.position.z);
 			UIScale.expandUI(MainPagePanel);
