@@ -14,10 +14,10 @@ public partial class LocalVideoThumbnailGenerater
     /// localVideoThumbnailCreateSuccessEventHandler. Runs on the caller's thread; a video that
     /// cannot be read leaves no thumbnail and no event.
     /// </summary>
-    public void GenerateThumbnail(string localfilePath, bool mIsDefaultPath)
+    public void GenerateThumbnail(string localfilePath, bool isDefaultPath)
     {
         FileInfo fileInfo = new FileInfo(localfilePath);
-        string thumbnailFileName = Path.Combine(mIsDefaultPath ? LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR : Path.Combine(fileInfo.Directory.FullName, "VideoThumbnail"),
+        string thumbnailFileName = Path.Combine(isDefaultPath ? LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR : Path.Combine(fileInfo.Directory.FullName, "VideoThumbnail"),
             Path.GetFileNameWithoutExtension(fileInfo.Name) + ".jpg");
         string frameFileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
         try
@@ -25,7 +25,7 @@ public partial class LocalVideoThumbnailGenerater
             Directory.CreateDirectory(Path.GetDirectoryName(thumbnailFileName));
             // The default folder's page shows large tiles, the file browser small ones; a height of
             // -1 keeps the video's proportions.
-            FFMpeg.Snapshot(localfilePath, frameFileName, new Size(mIsDefaultPath ? 480 : 240, -1));
+            FFMpeg.Snapshot(localfilePath, frameFileName, new Size(isDefaultPath ? 480 : 240, -1));
             using (Image frame = Image.FromFile(frameFileName))
             {
                 frame.Save(thumbnailFileName, jgpEncoder, parameters);

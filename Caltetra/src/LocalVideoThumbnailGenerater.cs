@@ -41,15 +41,15 @@ public partial class LocalVideoThumbnailGenerater
         parameters.Param[0] = myEncoderParameter;
         ImageCodecInfo[] arrImageCodeceInfo = ImageCodecInfo.GetImageEncoders();
         // If no entry has the JPEG format ID, jgpEncoder stays null.
-        foreach(ImageCodecInfo item in arrImageCodeceInfo){
-            if (item.FormatID == ImageFormat.Jpeg.Guid){
-                jgpEncoder = item;
+        foreach(ImageCodecInfo codec in arrImageCodeceInfo){
+            if (codec.FormatID == ImageFormat.Jpeg.Guid){
+                jgpEncoder = codec;
                 break;
             }
         }
     }
 
-    public string GetLocalVideoThumbnailFile(string localVideoFilePath, bool mIsDefaultPath){
+    public string GetLocalVideoThumbnailFile(string localVideoFilePath, bool isDefaultPath){
         string LocalVideoThumbnailFilePath = string.Empty;
 
         FileInfo fileInfo = new FileInfo(localVideoFilePath);
@@ -57,7 +57,7 @@ public partial class LocalVideoThumbnailGenerater
         // without a dot keeps its whole name.
         string thumbnailFileName = Path.Combine(LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR, Path.GetFileNameWithoutExtension(fileInfo.Name) + ".jpg");
 
-        if (mIsDefaultPath)
+        if (isDefaultPath)
         {
             thumbnailFileName = Path.Combine(LocalVideoConstant.LOCAL_VIDEO_THUMBNAIL_DIR, Path.GetFileNameWithoutExtension(fileInfo.Name) + ".jpg");
         }
@@ -76,8 +76,8 @@ public partial class LocalVideoThumbnailGenerater
         return LocalVideoThumbnailFilePath;
     }
 
-    public void GenerateThumbnailByThread(string localfilePath, bool mIsDefaultPath)
+    public void GenerateThumbnailByThread(string localfilePath, bool isDefaultPath)
     {
-        GenerateThumbnail(localfilePath, mIsDefaultPath);
+        GenerateThumbnail(localfilePath, isDefaultPath);
     }
 }
