@@ -16,11 +16,11 @@ public class PanelChildTitleActive
 			i++;
 			if(i == 3)
 			{
-				foreach (Transform child1 in child.transform) 
+				foreach (Transform grandchild in child.transform) 
 				{
 					// childCount > 2 guarantees that GetChild(2) exists.
-					if(child1.childCount > 2 && child1.GetChild(2) != null)
-						child1.GetChild(2).gameObject.SetActive(true);
+					if(grandchild.childCount > 2 && grandchild.GetChild(2) != null)
+						grandchild.GetChild(2).gameObject.SetActive(true);
 				}
 			}
 		}
