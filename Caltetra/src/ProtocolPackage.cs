@@ -40,7 +40,7 @@ public class ProtocolPackage{
 		int requestId = GetRequestId();
 
         caltetra.Request request = new caltetra.Request();
-		request.head = CreateRepHead(commId, requestId);
+		request.head = CreateReqHead(commId, requestId);
         
         byte[] bodyByte = JceStructToUTF8Byte(requestJceStruct);
         // The body is copied into a list because the Request body field is a byte list.
@@ -53,18 +53,18 @@ public class ProtocolPackage{
     {
         if (jecStruct == null)
             return null;
-        JceOutputStream bs = new JceOutputStream();
+        JceOutputStream outputStream = new JceOutputStream();
         try
         {
             // A failed write is only logged, so the caller gets whatever bytes were written before
             // the failure, possibly none.
-            jecStruct.WriteTo(bs);
+            jecStruct.WriteTo(outputStream);
         }
         catch (Exception ex)
         {
             UnityEngine.Debug.Log(ex.ToString());
         }
-        return bs.toByteArray();
+        return outputStream.toByteArray();
     }
 	/// <summary>
 	/// 获取Jce的commId
@@ -95,7 +95,7 @@ public class ProtocolPackage{
 		return name;
 	}
 
-    static ReqHead CreateRepHead(int nCmdId,int nRequestId)
+    static ReqHead CreateReqHead(int nCmdId,int nRequestId)
     {
         ReqHead req =new  ReqHead() //创建包装请求包头
         {
