@@ -36,11 +36,11 @@ public class LoadPanelData : MonoBehaviour {
 	}
 
 	// 字符串转换为float
-	public	bool stringToFloat(string key, out float fvalue){
+	public	bool stringToFloat(string value, out float fvalue){
 		float numValue = 0f;
 		bool success = false;		
-		if(key != null){
-			success = Single.TryParse(key, out numValue);
+		if(value != null){
+			success = Single.TryParse(value, out numValue);
 		}
 		
 		fvalue = numValue;
@@ -48,13 +48,13 @@ public class LoadPanelData : MonoBehaviour {
 	}
 
 	// 字符串转换为int
-	public bool stringToInt(string key, out int fvalue){		
+	public bool stringToInt(string value, out int ivalue){		
 		int numValue = 0;
 		bool success = false;		
-		if(key != null){
-			success = Int32.TryParse(key, out numValue);
+		if(value != null){
+			success = Int32.TryParse(value, out numValue);
 		}		
-		fvalue = numValue;
+		ivalue = numValue;
 		return success;
 	}
 	private void readXml(string xmlPath){
