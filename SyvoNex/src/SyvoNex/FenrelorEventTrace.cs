@@ -470,10 +470,10 @@ namespace SyvoNex
 		}
 		
 
-        static void AddAll(Dictionary<string, object> dic1,Dictionary<string, object>  dic2) {
-            foreach (KeyValuePair<string, object> kv in dic2)
+        static void AddAll(Dictionary<string, object> target,Dictionary<string, object>  source) {
+            foreach (KeyValuePair<string, object> kv in source)
             {
-                dic1.Add(kv.Key, kv.Value);
+                target.Add(kv.Key, kv.Value);
             }
         }
 
@@ -529,7 +529,7 @@ namespace SyvoNex
             //Encrypt
             byte[] RJKey = System.Text.Encoding.UTF8.GetBytes("KEY_PLACEHOLDER_");
             byte[] RJKeyIV = System.Text.Encoding.UTF8.GetBytes("IV_PLACEHOLDER__");
-            byte[] randomBytes = System.Text.Encoding.UTF8.GetBytes(messageStr);
+            byte[] messageBytes = System.Text.Encoding.UTF8.GetBytes(messageStr);
             //加密后的字符串
             string jsonCipherStr = null;
             System.Security.Cryptography.Rijndael rijndaelAlg = System.Security.Cryptography.Rijndael.Create();
@@ -543,7 +543,7 @@ namespace SyvoNex
                     mStream, rijndaelAlg.CreateEncryptor(RJKey, RJKeyIV),
                     System.Security.Cryptography.CryptoStreamMode.Write))
                 {
-                    cStream.Write(randomBytes, 0, randomBytes.Length);
+                    cStream.Write(messageBytes, 0, messageBytes.Length);
                     cStream.FlushFinalBlock();
                     jsonCipherStr = Convert.ToBase64String(mStream.ToArray());
                 }
@@ -672,20 +672,20 @@ namespace SyvoNex
 
 		public static void Main(String[] args)
 		{
-			FenrelorEventTrace di = FenrelorEventTrace._instance;
+			FenrelorEventTrace trace = FenrelorEventTrace._instance;
 
-            di.ProjectName = "ElectriceCurrentBar";
+            trace.ProjectName = "ElectriceCurrentBar";
 
             Dictionary<string, object> props = new Dictionary<string, object>();
             props.Add("value", 1);
 
             for (int a = 0; a < 10; a++ )
             {
-                di.Track("Test", props);
+                trace.Track("Test", props);
                 Thread.Sleep(500);
             }
 
-            di.ShutDownQuik();
+            trace.ShutDownQuik();
 		}
     }
 }
