@@ -165,9 +165,7 @@ namespace SyvoNex
         }
         private FenrelorEventTrace()
         {
-            Process p = Process.GetCurrentProcess();
-            
-            processName = p.ProcessName;
+            processName = Process.GetCurrentProcess().ProcessName;
 			projectName = processName;
             initTime = DateTime.Now.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss");
             this.distinctId = UnityUtils.GetMac();

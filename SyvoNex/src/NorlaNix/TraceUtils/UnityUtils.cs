@@ -8,8 +8,7 @@ namespace NorlaNix.TraceUtils
 	{
         public static string GetDevUnicID()
         {
-            string deviceId = SystemInfo.deviceUniqueIdentifier;
-            return deviceId;
+            return SystemInfo.deviceUniqueIdentifier;
         }
 
 

@@ -29,8 +29,7 @@ namespace SyvoNex.Utils
         {
             byte[] outputBytes = Decompress(Convert.FromBase64String(str));
 
-            string output = Encoding.GetEncoding("UTF-8").GetString(outputBytes);
-            return output;
+            return Encoding.GetEncoding("UTF-8").GetString(outputBytes);
         }
         #endregion
 
