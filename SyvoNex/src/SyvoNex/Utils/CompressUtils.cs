@@ -119,23 +119,23 @@ namespace SyvoNex.Utils
             StringBuilder sb = new StringBuilder();
             // With isDelete, the source file is deleted once the compressed copy is written.
             List<String> allList = FileUtils.ReadLines(inputFile);
-            foreach (string temp in allList)
+            foreach (string line in allList)
             {
                 // Empty lines are dropped and each kept line ends with "\n". No lines at all
                 // compresses an empty string.
-                if (temp != null && temp != "")
+                if (line != null && line != "")
                 {
-                    sb.Append(temp + "\n");
+                    sb.Append(line + "\n");
                 }
             }
 
-            byte[] tarBytes = Compress(System.Text.Encoding.UTF8.GetBytes(sb.ToString()));
+            byte[] compressedBytes = Compress(System.Text.Encoding.UTF8.GetBytes(sb.ToString()));
 
 
             // FileMode.Create overwrites any existing output file.
             using BinaryWriter bw = new BinaryWriter(new FileStream(outputFile, FileMode.Create));
 
-            bw.Write(tarBytes, 0, tarBytes.Length);
+            bw.Write(compressedBytes, 0, compressedBytes.Length);
             bw.Close();
             if (isDelete)
             {
