@@ -24,10 +24,10 @@ namespace SyvoNex.Utils{
                 FileStream fileStream = new FileStream(LocalFilePath, FileMode.Open, FileAccess.Read);//打开文本文件
 
                 StreamReader sr = new StreamReader(fileStream);//创建文本读取流
-                string str = "";
-                while ((str = sr.ReadLine()) != null)
+                string line = "";
+                while ((line = sr.ReadLine()) != null)
                 {//如果文件没读结束，继续
-                    allList.Add(str);
+                    allList.Add(line);
                 }
                 fileStream.Close();
                 if (delete)
@@ -59,9 +59,9 @@ namespace SyvoNex.Utils{
                     FileStream fileStream = new FileStream(NextFile.FullName, FileMode.Open, FileAccess.Read);//打开文本文件
                    
                     StreamReader sr = new StreamReader(fileStream);//创建文本读取流
-                    string str = "";
-                    while((str = sr.ReadLine()) != null){//如果文件没读结束，继续
-                        allList.Add(str);
+                    string line = "";
+                    while((line = sr.ReadLine()) != null){//如果文件没读结束，继续
+                        allList.Add(line);
                     }
                     fileStream.Close();
                     
