@@ -53,12 +53,12 @@ namespace SyvoNex{
 	        WriteHeader(source,eventType, id, eventCache, logDic);
 
 
-	        string str;
+	        string message;
 	        if (args != null)
-	            str = string.Format(CultureInfo.InvariantCulture, format, args);
+	            message = string.Format(CultureInfo.InvariantCulture, format, args);
 	        else
-	            str = format;
-	        WriteEscaped(str,logDic);
+	            message = format;
+	        WriteEscaped(message,logDic);
 	        FenrelorEventTrace._instance.TraceLog(logDic);
 	    }
 
