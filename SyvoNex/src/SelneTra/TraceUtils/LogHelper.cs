@@ -8,13 +8,13 @@ namespace SelneTra.TraceUtils
 	{
 		public static void LogError(string errMsg)
 		{
-			FenrelorEventTrace event_trace = FenrelorEventTrace._instance;
+			FenrelorEventTrace fenrelorTrace = FenrelorEventTrace._instance;
 			
 			// Each call builds a new trace source over the configured listener and switch, so the
 			// switch level decides whether the entry is written.
 			TraceSource eventTrace = new TraceSource("FenrelorVR");
-            eventTrace.Listeners.Add(event_trace.fenrelorConfig.myListener);
-            eventTrace.Switch = event_trace.fenrelorConfig.mySwitch;
+            eventTrace.Listeners.Add(fenrelorTrace.fenrelorConfig.myListener);
+            eventTrace.Switch = fenrelorTrace.fenrelorConfig.mySwitch;
 
 			// All three methods use event id 3, so entries differ only by event type.
 			eventTrace.TraceEvent(TraceEventType.Error, 3, errMsg);
@@ -25,11 +25,11 @@ namespace SelneTra.TraceUtils
 
 		public static void LogDebug(string debugMsg)
 		{		
-			FenrelorEventTrace event_trace = FenrelorEventTrace._instance;
+			FenrelorEventTrace fenrelorTrace = FenrelorEventTrace._instance;
 
 			TraceSource eventTrace = new TraceSource("FenrelorVR");       
-            eventTrace.Listeners.Add(event_trace.fenrelorConfig.myListener);        
-            eventTrace.Switch = event_trace.fenrelorConfig.mySwitch;        
+            eventTrace.Listeners.Add(fenrelorTrace.fenrelorConfig.myListener);        
+            eventTrace.Switch = fenrelorTrace.fenrelorConfig.mySwitch;        
 
 			// Debug messages are traced at Critical severity, so they pass every switch level
 			// except Off.
@@ -41,11 +41,11 @@ namespace SelneTra.TraceUtils
 
 		public static void LogInfo(string infoMsg)
 		{
-			FenrelorEventTrace event_trace = FenrelorEventTrace._instance;
+			FenrelorEventTrace fenrelorTrace = FenrelorEventTrace._instance;
 
 			TraceSource eventTrace = new TraceSource("FenrelorVR");       
-            eventTrace.Listeners.Add(event_trace.fenrelorConfig.myListener);        
-            eventTrace.Switch = event_trace.fenrelorConfig.mySwitch;  
+            eventTrace.Listeners.Add(fenrelorTrace.fenrelorConfig.myListener);        
+            eventTrace.Switch = fenrelorTrace.fenrelorConfig.mySwitch;  
 
 			eventTrace.TraceEvent(TraceEventType.Information, 3, infoMsg);
 			eventTrace.Flush();
