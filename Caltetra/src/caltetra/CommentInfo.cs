@@ -30,7 +30,7 @@ namespace caltetra
         /// </summary>
         public CommentUserInfo stPostUser { get; set; }
 
-        private int _iTime = (int)0;
+        private int _iTime = 0;
         public int iTime
         {
             get
