@@ -107,14 +107,14 @@ namespace caltetra
             // The casts are needed because Read returns object for these overloads. The passed
             // value fixes the wire type expected for the tag.
             this.iId = (int)_is.Read(this.iId, 0, false);
-            this.sTitle = (string)_is.Read(this.sTitle, 1, false);
-            this.sSubtitle = (string)_is.Read(this.sSubtitle, 2, false);
-            this.sPicUrl = (string)_is.Read(this.sPicUrl, 3, false);
+            this.sTitle = _is.Read(this.sTitle, 1, false);
+            this.sSubtitle = _is.Read(this.sSubtitle, 2, false);
+            this.sPicUrl = _is.Read(this.sPicUrl, 3, false);
             // eAction is an auto-property with no initializer, so it starts at 0 and stays 0 when
             // tag 4 is absent.
             this.eAction = (int)_is.Read(this.eAction, 4, false);
             this.iTargetId = (int)_is.Read(this.iTargetId, 5, false);
-            this.sTargetUrl = (string)_is.Read(this.sTargetUrl, 6, false);
+            this.sTargetUrl = _is.Read(this.sTargetUrl, 6, false);
         }
 
         /// <summary>
@@ -178,7 +178,7 @@ namespace caltetra
         public override void ReadFrom(JceInputStream _is)
         {
             this.iId = (int)_is.Read(this.iId, 0, false);
-            this.sName = (string)_is.Read(this.sName, 1, false);
+            this.sName = _is.Read(this.sName, 1, false);
         }
 
         public override void Display(StringBuilder _os, int _level)
