@@ -67,10 +67,10 @@ namespace caltetra
             _os.Write(iTargetId, 4);
             _os.Write(sTargetUrl, 5);
             _os.Write(bHeadShow, 6);
-            _os.Write((object)vBanners, 7);
-            _os.Write((object)vTopic, 8);
-            _os.Write((object)vDaily, 9);
-            _os.Write((object)vSection, 10);
+            _os.Write(vBanners, 7);
+            _os.Write(vTopic, 8);
+            _os.Write(vDaily, 9);
+            _os.Write(vSection, 10);
         }
 
         public override void ReadFrom(JceInputStream _is)
