@@ -31,7 +31,7 @@ public class UILayout : UIItem {
         foreach(UIItem child in childern) {
             // GetComponentsInChildren returns every descendant, including this object, so only
             // those parented here are kept.
-            if(child.transform.parent == this.transform) {
+            if(child.transform.parent == transform) {
                 directChildern.Add(child);
             }
         }
@@ -55,7 +55,7 @@ public class UILayout : UIItem {
 	public void AddChild(GameObject child) {
         Logger.Log("add child size is " + directChildern.Count);
         // Setting transform.parent keeps the child's world position.
-        child.transform.parent = this.transform;
+        child.transform.parent = transform;
         UIItem item = child.GetComponent<UIItem>();
         if(item != null) {
             directChildern.Add(item);
@@ -64,7 +64,7 @@ public class UILayout : UIItem {
 
     public void AddChildren(List<GameObject> children) {
         foreach(GameObject c in children) {
-			if(c.transform.parent == this.transform && c.GetComponent<UIItem>() != null)
+			if(c.transform.parent == transform && c.GetComponent<UIItem>() != null)
 			{
 				// Objects parented elsewhere or with no UIItem are skipped.
 				directChildern.Add(c.GetComponent<UIItem>()); 
