@@ -74,7 +74,7 @@ public class UIResourceLoader : MonoBehaviour
     /// </summary>
     public static GameObject getTypeImage(UIResourceType type)
     {
-        return Instantiate((GameObject)(resTable[type])) as GameObject;
+        return Instantiate((GameObject)(resTable[type]));
     }
 
     /// <summary>
