@@ -12,7 +12,7 @@ public class Unity2AndroidProxy
     private GameObject mEnvirSphere;
     private GameObject mMediaPlaySphere;
 
-    private MediaPlayerCtrl mpc;  
+    private MediaPlayerCtrl mMediaPlayerCtrl;  
 
     private GameObject mUICenterObj;
 
@@ -60,7 +60,7 @@ public class Unity2AndroidProxy
         if (GameObject.Find("MediaPlay").transform.Find("Sphere"))
         {
             mMediaPlaySphere = GameObject.Find("MediaPlay").transform.Find("Sphere").gameObject;
-            mpc = mMediaPlaySphere.GetComponent<MediaPlayerCtrl>();
+            mMediaPlayerCtrl = mMediaPlaySphere.GetComponent<MediaPlayerCtrl>();
         }
         else
         {
@@ -129,10 +129,10 @@ public class Unity2AndroidProxy
 
         // The previous video is unloaded and its texture dropped before the new one is loaded and
         // played.
-        mpc.UnLoad();
-        mpc.DeleteVideoTexture();
-        mpc.Load(strVideo);
-        mpc.Play();
+        mMediaPlayerCtrl.UnLoad();
+        mMediaPlayerCtrl.DeleteVideoTexture();
+        mMediaPlayerCtrl.Load(strVideo);
+        mMediaPlayerCtrl.Play();
 
         if (!mMediaPlayerControlPanelObj.activeSelf)
         {
@@ -314,8 +314,7 @@ public class Unity2AndroidProxy
 
         try
         {
-            JceInputStream Jis = new JceInputStream(bytes);
-            resp.ReadFrom(Jis);
+            resp.ReadFrom(new JceInputStream(bytes));
             return true;
 
         }
