@@ -70,11 +70,11 @@ public class VideoItem : MonoBehaviour {
 	/// </summary>
 	public void SetData(caltetra.VRVideo video){
 		mVideoData = video;
-		string tempStr = mVideoData.sName;
-		if(tempStr.Length > 11){
-			tempStr = mVideoData.sName.Substring(0, 10) + "...";
+		string title = mVideoData.sName;
+		if(title.Length > 11){
+			title = mVideoData.sName.Substring(0, 10) + "...";
 		}
-		mTitle.text = tempStr;
+		mTitle.text = title;
 		// sPreviewPicUrl一张图，既可用作封面也可用作缩略图
 		if(QualityConstant.VIDEO_THUNMNAIL_QUALITY == QualityConstant.ThunmnailQuality.THUNMNAIL_QUA_HEIGHT){
 			ImageLoader.Load(video.sPreviewPicUrl).OnlineThumbnailIntoImage(videoImageObj.GetComponent<Image>());
@@ -91,7 +91,7 @@ public class VideoItem : MonoBehaviour {
 	/// page; SetData must run before that.
 	/// </summary>
 	void Update(){
-		if(mIsInCurrentPage() == true && !mIsAlreadyOnlineVideoExposure){
+		if(IsInCurrentPage() == true && !mIsAlreadyOnlineVideoExposure){
 			if(mTraceManager != null){
 				mTraceManager.OnlineVideoExposure(mVideoData.iId, mVideoData.sName);
 			}
@@ -100,7 +100,7 @@ public class VideoItem : MonoBehaviour {
 	}
 	
 	// 判断cell是否在当前页面
-	private bool mIsInCurrentPage(){
+	private bool IsInCurrentPage(){
 		bool isVideoExposurePage = false; //  cell是否在当前页面
 
 		if((transform.parent != null) && (transform.parent.parent != null) && (transform.parent == transform.parent.parent.GetChild(2))){
