@@ -23,7 +23,7 @@ public class VideoDetailPanel : UIPanel, IView<VideoDetailContract.Presenter>, V
 	private VRVideo mVideoDetail;
 	int mVideoId;
 
-	string showstring = string.Empty;
+	string showTitle = string.Empty;
 	string showIntroduce = string.Empty;
 
 	private VideoDetailContract.Presenter mPresenter;
@@ -184,12 +184,12 @@ public class VideoDetailPanel : UIPanel, IView<VideoDetailContract.Presenter>, V
 	    Unity2AndroidProxy.videoDetailExposure(mVideoDetail.iId);
 		ImageLoader.Load (mVideoDetail.sPreviewPicUrl).OnlineThumbnailIntoImage (mPreview);
 
-		showstring = mVideoDetail.sName;
+		showTitle = mVideoDetail.sName;
 		// Titles over 8 characters keep only 6 plus "...". Titles of 7 or 8 characters are shown
 		// whole.
-		if( showstring.Length > 8)
-			showstring = mVideoDetail.sName.Substring(0,6) + "...";
-		mTitle.text = showstring;
+		if( showTitle.Length > 8)
+			showTitle = mVideoDetail.sName.Substring(0,6) + "...";
+		mTitle.text = showTitle;
 
 		showIntroduce =  mVideoDetail.sIntroduce;
 		// Intros over 83 characters keep 80 plus "...".
@@ -289,7 +289,7 @@ public class VideoDetailPanel : UIPanel, IView<VideoDetailContract.Presenter>, V
     public override void GetExitType(out int type, out int value)
     {
 		// Type 5 marks a video-detail exit. Its value is the video id.
-		type = 5;
+		type = Unity2AndroidConstant.TYPE_PANEL_VIDEO_DETAIL;
         value = mVideoId;
     }
 
