@@ -113,8 +113,8 @@ public class VideoRecommendView : AbstractPageView<RecommendContract.Presenter, 
         List<GameObject> content = new List<GameObject>();
         for (int i = 0; i < items.Count; i++)
         {
-            GameObject obj = null;
-            // Item types other than video and topic leave obj null, and the null is still added to
+            GameObject itemObject = null;
+            // Item types other than video and topic leave itemObject null, and the null is still added to
             // the content list.
             switch (items[i].head.eType)
             {
@@ -123,17 +123,17 @@ public class VideoRecommendView : AbstractPageView<RecommendContract.Presenter, 
                     // The body is deserialized into a new struct that matches the type given in
                     // head.eType.
                     JceUtils.CreateResp2JceStruct(video, items[i].body);
-                    obj = UIResourceLoader.getTypeImage(UIResourceType.VideoItem);
-                    obj.GetComponent<VideoItem>().SetData(video);
+                    itemObject = UIResourceLoader.getTypeImage(UIResourceType.VideoItem);
+                    itemObject.GetComponent<VideoItem>().SetData(video);
                     break;
                 case VRCStruType.VRVideoTopic:
                     VRVideoTopicInfo topic = new VRVideoTopicInfo();
                     JceUtils.CreateResp2JceStruct(topic, items[i].body);
-                    obj = UIResourceLoader.getTypeImage(UIResourceType.TopicItem);
-                     obj.GetComponent<TopicItem>().SetData(topic);
+                    itemObject = UIResourceLoader.getTypeImage(UIResourceType.TopicItem);
+                     itemObject.GetComponent<TopicItem>().SetData(topic);
                     break;
             }
-            content.Add(obj);
+            content.Add(itemObject);
         }
         SetPageContent(pageNum, content);
         PanelChildTitleActive.SetTitleActive(transform);
