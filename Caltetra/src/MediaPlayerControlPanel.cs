@@ -828,9 +828,9 @@ public class MediaPlayerControlPanel : MonoBehaviour
                 m_srcVideo.Pause();
                 mPlayObj.GetComponent<Image>().sprite = mPlayImage;
 
-                if (((Component)m_srcVideo).gameObject.GetComponent<MeshRenderer>() != null)
+                if (m_srcVideo.gameObject.GetComponent<MeshRenderer>() != null)
                 {
-                    ((Component)m_srcVideo).GetComponent<MeshRenderer>().material.mainTexture = mSphereLoadDummyTexture;
+                    m_srcVideo.GetComponent<MeshRenderer>().material.mainTexture = mSphereLoadDummyTexture;
                 }
                 m_srcVideo.UnLoad();
                 m_srcVideo.DeleteVideoTexture();
@@ -992,9 +992,9 @@ public class MediaPlayerControlPanel : MonoBehaviour
     ///</summary>
     public void SwitchToBrowserMode()
     {
-        if (((Component)m_srcVideo).gameObject.GetComponent<MeshRenderer>() != null)
+        if (m_srcVideo.gameObject.GetComponent<MeshRenderer>() != null)
         {
-            ((Component)m_srcVideo).GetComponent<MeshRenderer>().material.mainTexture = mSphereLoadDummyTexture;
+            m_srcVideo.GetComponent<MeshRenderer>().material.mainTexture = mSphereLoadDummyTexture;
         }
         if (mEnvirSphereObj.activeSelf == false) {
             mEnvirSphereObj.SetActive(true);
@@ -1476,9 +1476,9 @@ public class MediaPlayerControlPanel : MonoBehaviour
                         currentVideoQuality = key;
                         UserRuntimeData.VIDEO_QUALITY = QualityUtil.VIDEOQUALITY[currentVideoQuality];
 
-                        if (((Component)m_srcVideo).gameObject.GetComponent<MeshRenderer>() != null)
+                        if (m_srcVideo.gameObject.GetComponent<MeshRenderer>() != null)
                         {
-                            ((Component)m_srcVideo).GetComponent<MeshRenderer>().material.mainTexture = mSphereLoadDummyTexture;
+                            m_srcVideo.GetComponent<MeshRenderer>().material.mainTexture = mSphereLoadDummyTexture;
                         }
                         // The new stream is opened through the Android proxy rather than
                         // m_srcVideo.Load; playback resumes via the OnFirstFrameReady handler.
