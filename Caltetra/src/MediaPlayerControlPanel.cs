@@ -247,10 +247,10 @@ public class MediaPlayerControlPanel : MonoBehaviour
             {
                 // Only the camera's yaw is used, which keeps the panel upright and facing the
                 // viewer whatever the head pitch or roll.
-                this.transform.rotation = Quaternion.Euler(0, mMainCameraTrans.eulerAngles.y, 0);
+                transform.rotation = Quaternion.Euler(0, mMainCameraTrans.eulerAngles.y, 0);
                 // The panel is placed mMediaPlayerControlPanelDistince (3) units from the camera,
                 // at mMediaPlayerControlPanelY (0.3) in height.
-                this.transform.position = UIUtil.GetFixDistinceByTarget(mMainCameraTrans, mMediaPlayerControlPanelDistince, mMediaPlayerControlPanelY);
+                transform.position = UIUtil.GetFixDistinceByTarget(mMainCameraTrans, mMediaPlayerControlPanelDistince, mMediaPlayerControlPanelY);
                 mIsSettingPanelParallToCamera = false;
             }
         }
@@ -275,14 +275,14 @@ public class MediaPlayerControlPanel : MonoBehaviour
         {
             if (mFenrelorTargetControllerSimplePointer != null)
             {
-                mIsRayCastInControlPanel = mFenrelorTargetControllerSimplePointer.IsRaycastContainsGameObject(this.gameObject);
+                mIsRayCastInControlPanel = mFenrelorTargetControllerSimplePointer.IsRaycastContainsGameObject(gameObject);
             }
         }
         else
         {
             if (mTargetControllerSimplePointer != null)
             {
-                mIsRayCastInControlPanel = mTargetControllerSimplePointer.IsRaycastContainsGameObject(this.gameObject);
+                mIsRayCastInControlPanel = mTargetControllerSimplePointer.IsRaycastContainsGameObject(gameObject);
             }
         }
     }
