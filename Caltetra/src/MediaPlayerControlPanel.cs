@@ -1052,7 +1052,7 @@ public class MediaPlayerControlPanel : MonoBehaviour
     ///播放器控制面板显示和隐藏方法
     ///mIsFirstPlayVideo:解决bug：如果是第一次播放视频则MediaPlayerControlPanel播放期间不可见
     ///</summary>				
-    public void SwitchMPControlPanelVisibility(bool visible, GameObject mController)
+    public void SwitchMPControlPanelVisibility(bool visible, GameObject controller)
     {
         // This sets mIsFirstPlayVideo to true on every call, even when hiding, so the next
         // OnEnable does not force the panel hidden; only InitComponent, OnRePlay and
@@ -1065,9 +1065,9 @@ public class MediaPlayerControlPanel : MonoBehaviour
             if (mMediaPlayerControlPanelObj.activeSelf == false)
             {
                 mMediaPlayerControlPanelObj.SetActive(true);
-                if (mController != null)
+                if (controller != null)
                 {
-                    mTargetControllerTrans = mController.transform;
+                    mTargetControllerTrans = controller.transform;
                     if (mTargetControllerTrans != null && mTargetControllerTrans.GetComponent<VRTK.VRTK_DestinationMarker>())
                     {
                         if(mTargetControllerTrans.GetComponent<VRTK.VRTK_SimplePointer>())
@@ -1187,16 +1187,16 @@ public class MediaPlayerControlPanel : MonoBehaviour
                                 - mQualityTempletButtonRT.sizeDelta.x / 2 * 2 * i;
                 currentPos.y = mCurrentQualityRT.anchoredPosition3D.y;
                 currentPos.z = mCurrentQualityRT.anchoredPosition3D.z;
-                GameObject tempObject = Instantiate(mQualityTempletButtonObj);
+                GameObject qualityButton = Instantiate(mQualityTempletButtonObj);
                 // Labelled before it joins the panel: while the panel is hidden its Text is not found.
-                tempObject.GetComponentInChildren<Text>().text = QualityUtil.VIDEOQUALITY[qualityKeyList[i]];
-                tempObject.transform.SetParent(mCurrentQualityRT.parent);
-                tempObject.GetComponent<RectTransform>().anchoredPosition3D = currentPos;
-                tempObject.GetComponent<RectTransform>().localEulerAngles = Vector3.zero;
-                tempObject.GetComponent<RectTransform>().localScale = Vector3.one;
+                qualityButton.GetComponentInChildren<Text>().text = QualityUtil.VIDEOQUALITY[qualityKeyList[i]];
+                qualityButton.transform.SetParent(mCurrentQualityRT.parent);
+                qualityButton.GetComponent<RectTransform>().anchoredPosition3D = currentPos;
+                qualityButton.GetComponent<RectTransform>().localEulerAngles = Vector3.zero;
+                qualityButton.GetComponent<RectTransform>().localScale = Vector3.one;
                 // New buttons start hidden and are only shown by OnCurrentQualityClick.
-                tempObject.SetActive(false);
-                mAllQualityTemplets.Add(tempObject);
+                qualityButton.SetActive(false);
+                mAllQualityTemplets.Add(qualityButton);
             }
         }
         else
@@ -1425,17 +1425,17 @@ public class MediaPlayerControlPanel : MonoBehaviour
     ///<summary>
     ///QualityTemplet鼠标进入效果
     ///</summary>
-    public void OnQualityTempletPointerEnter(GameObject mCurrentGameObject)
+    public void OnQualityTempletPointerEnter(GameObject quality)
     {
-        mCurrentGameObject.transform.parent.DOLocalMoveZ(-6f, 0.2f);
+        quality.transform.parent.DOLocalMoveZ(-6f, 0.2f);
     }
 
     ///<summary>
     ///QualityTemplet鼠标退出效果
     ///</summary>
-    public void OnQualityTempletPointerExit(GameObject mCurrentGameObject)
+    public void OnQualityTempletPointerExit(GameObject quality)
     {
-        mCurrentGameObject.transform.parent.DOLocalMoveZ(0f, 0.2f);
+        quality.transform.parent.DOLocalMoveZ(0f, 0.2f);
     }
 
     ///<summary>
