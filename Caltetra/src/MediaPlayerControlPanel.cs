@@ -158,7 +158,7 @@ public class MediaPlayerControlPanel : MonoBehaviour
     public bool isOnlineVideo = true;
 
     [HideInInspector]
-    public int currentVideoQuality = 3;
+    public int currentVideoQuality = (int)caltetra.VideoQuality.VIDEO_QUA_FULLHD;
 
     private List<string> mPlayedQualityOnce = new List<string>(); //每一种清晰度只播放打点一次
 
