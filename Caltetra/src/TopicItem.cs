@@ -63,10 +63,9 @@ public class TopicItem : MonoBehaviour
 
     private void Update()
     {
-        bool isInPage = true;
         // Exposure fires once, on the first frame the tile is on the shown page. SetData must run
         // first, since mTopicInfo is read here.
-        if (mIsInCurrentPage()==isInPage&&!mIsAlreadyTopicExposure)
+        if (IsInCurrentPage()&&!mIsAlreadyTopicExposure)
         {
             // mTraceManager is not checked here, so without a TraceManager this throws once the
             // tile is on the shown page.
@@ -75,15 +74,15 @@ public class TopicItem : MonoBehaviour
         }
     }
 
-    private bool mIsInCurrentPage()
+    private bool IsInCurrentPage()
     {
-        bool tag = false;
+        bool inPage = false;
         // The tile counts as on the current page when its parent is child 2 of its grandparent.
         if (transform.parent!=null && transform.parent.parent!=null && transform.parent.parent.GetChild(2) == transform.parent)
         {
-            tag = true;
+            inPage = true;
         }
-        return tag;
+        return inPage;
     }
 
     public void OnDetailButtonClick()
