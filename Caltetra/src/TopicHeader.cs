@@ -19,22 +19,22 @@ public class TopicHeader : MonoBehaviour
         mTopicInfo = topicInfo;
         ImageLoader.Load(mTopicInfo.sPosterUrl).OnlineThumbnailIntoImage(mPreview);
 
-        string temp = mTopicInfo.sName;
+        string shownText = mTopicInfo.sName;
         // Names over 7 characters show 6 plus "...". A 7-character name is shown whole.
-        if (temp.Length > 7)
+        if (shownText.Length > 7)
         {
-            temp = mTopicInfo.sName.Substring(0, 6) + "...";
+            shownText = mTopicInfo.sName.Substring(0, 6) + "...";
         }
-        mTitle.text = temp;
+        mTitle.text = shownText;
 
         mVideoNum.text = mTopicInfo.iNum + "个视频";
 
-        temp = mTopicInfo.sIntroduce;
+        shownText = mTopicInfo.sIntroduce;
         // Intros over 39 characters become 37 plus "...", 40 characters in all.
-        if (temp.Length > 39)
+        if (shownText.Length > 39)
         {
-            temp = mTopicInfo.sIntroduce.Substring(0, 37) + "...";
+            shownText = mTopicInfo.sIntroduce.Substring(0, 37) + "...";
         }
-        mIntroduce.text = temp;
+        mIntroduce.text = shownText;
     }
 }

@@ -42,13 +42,13 @@ public class TopicItem : MonoBehaviour
     {
         mTopicInfo = topicInfo;
 
-        string temp = topicInfo.sName;
+        string shownTitle = topicInfo.sName;
         // Titles over 14 characters keep 14 plus "...", so at most 17 characters are shown.
-        if (temp.Length > 14)
+        if (shownTitle.Length > 14)
         {
-            temp = topicInfo.sName.Substring(0, 14) + "...";
+            shownTitle = topicInfo.sName.Substring(0, 14) + "...";
         }
-        title.text = temp;
+        title.text = shownTitle;
 
         // Quality picks the poster size. Any other quality setting loads no image.
         if (QualityConstant.TOPIC_THUNMNAIL_QUALITY == QualityConstant.ThunmnailQuality.THUNMNAIL_QUA_HEIGHT)
