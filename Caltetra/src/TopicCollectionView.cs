@@ -122,9 +122,9 @@ public class TopicCollectionView : AbstractPageView<TopicCollectionContract.Pres
         List<GameObject> content = new List<GameObject>();
         foreach (VRVideoTopicInfo item in items)
         {
-            GameObject obj = UIResourceLoader.getTypeImage(UIResourceType.TopicItem);
-            obj.GetComponent<TopicItem>().SetData(item);
-            content.Add(obj);
+            GameObject topicItemObj = UIResourceLoader.getTypeImage(UIResourceType.TopicItem);
+            topicItemObj.GetComponent<TopicItem>().SetData(item);
+            content.Add(topicItemObj);
         }
         SetPageContent(pageNum, content);
     }

@@ -102,9 +102,9 @@ public class TopicDetailView : AbstractPageView<TopicDetailContract.Presenter, V
         List<GameObject> content = new List<GameObject>();
         foreach (VRVideo item in items)
         {
-            GameObject obj = UIResourceLoader.getTypeImage(UIResourceType.VideoItem);
-            obj.GetComponent<VideoItem>().SetData(item);
-            content.Add(obj);
+            GameObject videoItemObj = UIResourceLoader.getTypeImage(UIResourceType.VideoItem);
+            videoItemObj.GetComponent<VideoItem>().SetData(item);
+            content.Add(videoItemObj);
         }
 
         SetPageContent(pageNum, content);
