@@ -27,11 +27,11 @@ public class TopicDetailView : AbstractPageView<TopicDetailContract.Presenter, V
         PanelTransparent.SetTransparent(transform);
     }
 
-    public void RefreshTopicHeaderInfo(int mSelfSupportVideoCount)
+    public void RefreshTopicHeaderInfo(int selfSupportVideoCount)
     {
         if (mTopicInfo != null)
         {
-            mTopicInfo.iNum = mSelfSupportVideoCount;
+            mTopicInfo.iNum = selfSupportVideoCount;
             if (mHeader != null)
             {
                 mHeader.GetComponent<TopicHeader>().SetData(mTopicInfo);
