@@ -16,12 +16,12 @@ public class TitleListener : MonoBehaviour
     {
     }
 
-    public void titleEnter(GameObject gameObject)
+    public void titleEnter(GameObject target)
     {
         // image is read before the null check, so image must be assigned even when the argument is
         // null.
         Debug.Log("image UIEnter =" + image.name + " tag=" + image.tag);
-        if (gameObject == null)
+        if (target == null)
         {
             Logger.LogWarning("image is null");
             return;
@@ -29,7 +29,7 @@ public class TitleListener : MonoBehaviour
 
         // Objects without the Title tag are ignored, so a hover on a child object without that tag
         // leaves the state unchanged.
-        if (Tags.Title.Equals(gameObject.tag))
+        if (Tags.Title.Equals(target.tag))
         {
             Debug.Log("image Click !");
             image.SetActive(true);
@@ -37,17 +37,17 @@ public class TitleListener : MonoBehaviour
         }
     }
 
-    public void titleOut(GameObject gameObject)
+    public void titleOut(GameObject target)
     {
         Debug.Log("Image UIOut =" + image.name + " tag=" + image.tag);
 
-        if (gameObject == null)
+        if (target == null)
         {
             Logger.LogWarning("image is null");
             return;
         }
 
-        if (Tags.Title.Equals(gameObject.tag))
+        if (Tags.Title.Equals(target.tag))
         {
             Debug.Log("Image Click !");
             image.SetActive(false);
