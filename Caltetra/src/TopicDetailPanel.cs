@@ -154,7 +154,7 @@ public class TopicDetailPanel : UIPanel
     /// </summary>
     public override void GetExitType(out int type, out int value)
     {
-        type = 4;
+        type = Unity2AndroidConstant.TYPE_PANEL_TOPIC_DETAIL;
         value = mTopicId;
     }
 
