@@ -37,27 +37,27 @@ public abstract class AbstractPagePresenter<I> : BasePresenter, IPresenter, IPag
 		{
 			mUnScheduleItems.Clear();
 			mPageList.Clear();
-			int num = 0;
+			int itemCount = 0;
 			// Adds the size of each counted page until the total is reached. For example, 20 items
 			// at 8 per page gives 8, 16, 24, which is 3 pages. A total of 0 gives 0 pages.
-			for (mPageCount = 0; num < mTotalNum; num += PageItemCount(mPageCount - 1))
+			for (mPageCount = 0; itemCount < mTotalNum; itemCount += PageItemCount(mPageCount - 1))
 			{
 				mPageCount++;
 			}
 		}
 		mUnScheduleItems.AddRange(datas);
-		int num2 = PageItemCount(mPageList.Count);
-		int num3 = 0;
+		int pageSize = PageItemCount(mPageList.Count);
+		int start = 0;
 		// Only full pages are cut, and the rest waits for the next batch. For example, 20 items at
 		// 8 per page make 2 pages with 4 left over.
-		while (num3 + num2 <= mUnScheduleItems.Count)
+		while (start + pageSize <= mUnScheduleItems.Count)
 		{
-			mPageList.Add(mUnScheduleItems.GetRange(num3, num2));
-			int num4 = num2;
-			num2 = PageItemCount(mPageList.Count);
-			num3 += num4;
+			mPageList.Add(mUnScheduleItems.GetRange(start, pageSize));
+			int cutSize = pageSize;
+			pageSize = PageItemCount(mPageList.Count);
+			start += cutSize;
 		}
-		mUnScheduleItems.RemoveRange(0, num3);
+		mUnScheduleItems.RemoveRange(0, start);
 		// Once there is no more data, the remainder becomes a final short page.
 		if (!mHasNext && mUnScheduleItems.Count > 0)
 		{
