@@ -41,7 +41,7 @@ public abstract class AbstractPageView<P, I> : BaseView<P>, IView<IPagePresenter
         // Before a presenter exists the counter is shown with a page count of zero.
         if (PageCount.Instance != null)
         {
-            PageCount.Instance.ShowPage(true, this.mPresenter == null ? 0 : this.mPresenter.PageCount(), this.mCurrPageNum);
+            PageCount.Instance.ShowPage(true, mPresenter == null ? 0 : mPresenter.PageCount(), mCurrPageNum);
         }
         if (ClickPanel.toDetail && PageCount.Instance != null)
         {
@@ -111,7 +111,7 @@ public abstract class AbstractPageView<P, I> : BaseView<P>, IView<IPagePresenter
     /// </summary>
     protected virtual void SetPageContent(int pageNum, List<GameObject> content)
     {
-        PageCount.Instance.ShowPage(true, this.mPresenter.PageCount(), this.mCurrPageNum);
+        PageCount.Instance.ShowPage(true, mPresenter.PageCount(), mCurrPageNum);
         //第一页时进行埋点
         if (mCurrPageNum == 0)
         {
@@ -132,14 +132,14 @@ public abstract class AbstractPageView<P, I> : BaseView<P>, IView<IPagePresenter
         }
         GameObject page = mChildrenPage[(mCurrChildIndex + offset + 3) % 3];
         UILayout layout = page.GetComponent<UILayout>();
-        foreach (GameObject obj in content)
+        foreach (GameObject item in content)
         {
             // Items are re-parented with their local transform reset, so each one takes its place
             // from the layout pass below, not from where it was created.
-            obj.transform.SetParent(layout.transform);
-            obj.transform.localPosition = Vector3.zero;
-            obj.transform.localEulerAngles = Vector3.zero;
-            obj.transform.localScale = Vector3.one;
+            item.transform.SetParent(layout.transform);
+            item.transform.localPosition = Vector3.zero;
+            item.transform.localEulerAngles = Vector3.zero;
+            item.transform.localScale = Vector3.one;
         }
         layout.Relayout();
     }
