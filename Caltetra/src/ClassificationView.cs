@@ -38,11 +38,11 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
 				Debug.LogError("Can Not Find NetWorkStatusChecker");
 			}
 		}
-		if (mCreateClassificationPanel == null && base.transform.parent != null)
+		if (mCreateClassificationPanel == null && transform.parent != null)
 		{
-			mCreateClassificationPanel = base.transform.parent.GetComponent<CreateClassificationPanel>();
+			mCreateClassificationPanel = transform.parent.GetComponent<CreateClassificationPanel>();
 		}
-		PanelTransparent.SetTransparent(base.transform);
+		PanelTransparent.SetTransparent(transform);
 		mUICenter = GameObject.Find("Menu").transform.Find("UICenter").gameObject;
 	}
 
@@ -59,7 +59,7 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
 	private void NetWorkStatusChange(object sender, NetWorkStatusEventArgs e)
 	{
 		// An inactive view ignores the change. It checks the status again on its next OnResume.
-		if (base.gameObject.activeSelf)
+		if (gameObject.activeSelf)
 		{
 			OnResume();
 		}
@@ -85,7 +85,7 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
 			// Statuses other than no-network and Wi-Fi leave the paging controls as they are.
 			if (mNetWorkStatusChecker.mCurrentNetWorkStatus == mNetWorkStatusChecker.NO_NETWORK)
 			{
-				ActivePreCurrentNextPanel.SetDisablePreCurNext(base.transform);
+				ActivePreCurrentNextPanel.SetDisablePreCurNext(transform);
 				DoOnMainThread.Enqueue(delegate
 				{
 					OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.No_Network);
@@ -93,7 +93,7 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
 			}
 			else if (mNetWorkStatusChecker.mCurrentNetWorkStatus == mNetWorkStatusChecker.WIFI_NETWORK)
 			{
-				ActivePreCurrentNextPanel.SetActivePreCurNext(base.transform);
+				ActivePreCurrentNextPanel.SetActivePreCurNext(transform);
 				DoOnMainThread.Enqueue(delegate
 				{
 					DestroyEmptyPage();
@@ -103,7 +103,7 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
 		// The childCount checks short-circuit before each GetChild, so fewer than three children
 		// skips loading. The presenter is created only once, and only on Wi-Fi, and it requests
 		// pages 0 and 1.
-		if (0 < base.transform.childCount && base.transform.GetChild(0).childCount == 0 && 1 < base.transform.childCount && base.transform.GetChild(1).childCount == 0 && 2 < base.transform.childCount && base.transform.GetChild(2).childCount == 0 && mNetWorkStatusChecker != null && mNetWorkStatusChecker.mCurrentNetWorkStatus == mNetWorkStatusChecker.WIFI_NETWORK && mPresenter == null)
+		if (0 < transform.childCount && transform.GetChild(0).childCount == 0 && 1 < transform.childCount && transform.GetChild(1).childCount == 0 && 2 < transform.childCount && transform.GetChild(2).childCount == 0 && mNetWorkStatusChecker != null && mNetWorkStatusChecker.mCurrentNetWorkStatus == mNetWorkStatusChecker.WIFI_NETWORK && mPresenter == null)
 		{
 			mPresenter = new ClassificContPresenter(this, catID);
 			mPresenter.LoadData();
@@ -122,7 +122,7 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
 		Debug.Log("SetTransparent");
 		int num = 0;
 		// Only the second child (index 1) is dimmed.
-		foreach (Transform item in base.transform)
+		foreach (Transform item in transform)
 		{
 			num++;
 			if (num == 2)
@@ -154,18 +154,18 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
 			list.Add(uIResourceImage);
 		}
 		SetPageContent(pageNum, list);
-		PanelChildTitleActive.SetTitleActive(base.transform);
+		PanelChildTitleActive.SetTitleActive(transform);
 	}
 
 	private void Reset(int currentVideoIndex)
 	{
-		if (base.transform.GetChild(2) != null)
+		if (transform.GetChild(2) != null)
 		{
-			for (int i = 0; i < base.transform.GetChild(2).childCount; i++)
+			for (int i = 0; i < transform.GetChild(2).childCount; i++)
 			{
 				if (i != currentVideoIndex)
 				{
-					base.transform.GetChild(2).GetChild(i).GetComponent<VideoItem>()
+					transform.GetChild(2).GetChild(i).GetComponent<VideoItem>()
 						.OnVideoImagePointerExit();
 				}
 			}
