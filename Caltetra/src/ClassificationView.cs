@@ -120,15 +120,15 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
 	public void SetTransparent()
 	{
 		Debug.Log("SetTransparent");
-		int num = 0;
+		int childNumber = 0;
 		// Only the second child (index 1) is dimmed.
-		foreach (Transform item in transform)
+		foreach (Transform child in transform)
 		{
-			num++;
-			if (num == 2)
+			childNumber++;
+			if (childNumber == 2)
 			{
-				Debug.Log("child.name = " + item.gameObject.name);
-				item.gameObject.GetComponent<CanvasGroup>().alpha = 0.4f;
+				Debug.Log("child.name = " + child.gameObject.name);
+				child.gameObject.GetComponent<CanvasGroup>().alpha = 0.4f;
 				break;
 			}
 		}
@@ -141,19 +141,19 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
 
 	public override void OnGetPage(int pageNum, List<VRVideo> items)
 	{
-		List<GameObject> list = new List<GameObject>();
+		List<GameObject> content = new List<GameObject>();
 		foreach (VRVideo item in items)
 		{
-			GameObject uIResourceImage = UIResourceLoader.getTypeImage(UIResourceType.VideoItem);
-			uIResourceImage.GetComponent<VideoItem>().SetData(item);
-			uIResourceImage.GetComponent<VideoItem>().SetDetailClickListener(delegate
+			GameObject itemObject = UIResourceLoader.getTypeImage(UIResourceType.VideoItem);
+			itemObject.GetComponent<VideoItem>().SetData(item);
+			itemObject.GetComponent<VideoItem>().SetDetailClickListener(delegate
 			{
 				// Every item's detail click reports the category id, not the item's own video.
 				Unity2AndroidProxy.videoCategoryClick(catID);
 			});
-			list.Add(uIResourceImage);
+			content.Add(itemObject);
 		}
-		SetPageContent(pageNum, list);
+		SetPageContent(pageNum, content);
 		PanelChildTitleActive.SetTitleActive(transform);
 	}
 
