@@ -54,7 +54,7 @@ public class CreateClassificationPanel : ContextMono, ITabSelectListener{
 	/// A network change reruns OnEnable only while the object is active.
 	/// </summary>
 	private void NetWorkStatusChange(object sender, NetWorkStatusEventArgs e){
-		if(this.gameObject.activeSelf){
+		if(gameObject.activeSelf){
 			OnEnable();
 		}
 	}
