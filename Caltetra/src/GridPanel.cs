@@ -46,12 +46,12 @@ public class GridPanel : UILayout {
                 gridItem.position = new Vector3(posX, bottomY, gridItem.position.z);
                 gridItem.width = rightX - posX;
                 gridItem.height = posY - bottomY;
-                for(int x = 0; x < gridItem.expandRow; x ++) {
-                    for(int y = 0; y < gridItem.expandColumn; y ++) {
+                for(int rowOffset = 0; rowOffset < gridItem.expandRow; rowOffset ++) {
+                    for(int columnOffset = 0; columnOffset < gridItem.expandColumn; columnOffset ++) {
                         // Marks every covered cell as used; the part of a span past the last row or
                         // column covers no cell.
-                        if(x + row < rowCount && y + column < columnCount) {
-                            state[y + column + (x + row)*columnCount] = true;
+                        if(rowOffset + row < rowCount && columnOffset + column < columnCount) {
+                            state[columnOffset + column + (rowOffset + row)*columnCount] = true;
                         }
                     }
                 }
