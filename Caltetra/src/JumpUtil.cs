@@ -83,12 +83,12 @@ public class JumpUtil : MonoBehaviour
         // page switch, the page counter) are not undone by the pause.
         prev.OnPause();
 
-        GameObject obj = UIResourceLoader.getTypeImage(type);
-        obj.transform.SetParent(mMainPanel.transform.parent);
-        obj.transform.localPosition = Vector3.zero;
-        obj.transform.localEulerAngles = Vector3.zero;
-        obj.transform.localScale = Vector3.one;
-        UIPanel panel = obj.GetComponent<UIPanel>();
+        GameObject panelObject = UIResourceLoader.getTypeImage(type);
+        panelObject.transform.SetParent(mMainPanel.transform.parent);
+        panelObject.transform.localPosition = Vector3.zero;
+        panelObject.transform.localEulerAngles = Vector3.zero;
+        panelObject.transform.localScale = Vector3.one;
+        UIPanel panel = panelObject.GetComponent<UIPanel>();
         // Set before the panel's Start, which reads them.
         panel.SetJumpArgs(args);
         mPanels.Add(panel);
