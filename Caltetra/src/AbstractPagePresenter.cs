@@ -53,9 +53,8 @@ public abstract class AbstractPagePresenter<I> : BasePresenter, IPresenter, IPag
 		while (start + pageSize <= mUnScheduleItems.Count)
 		{
 			mPageList.Add(mUnScheduleItems.GetRange(start, pageSize));
-			int cutSize = pageSize;
+			start += pageSize;
 			pageSize = PageItemCount(mPageList.Count);
-			start += cutSize;
 		}
 		mUnScheduleItems.RemoveRange(0, start);
 		// Once there is no more data, the remainder becomes a final short page.
